@@ -553,7 +553,7 @@ namespace Excel_Norrelin
                                                 if (!Find(
                                                     (Excel.Worksheet)xlWorkBook.Worksheets["EVENT"],
                                                     ((Excel.Range)ws.Cells[iRowCount, 9]).Text.ToString(), 7, 10,
-                                                    new[] { ((Excel.Range)ws.Cells[iRowCount, 10]).Text.ToString() })
+                                                    new string[] { ((Excel.Range)ws.Cells[iRowCount, 10]).Text.ToString() })
                                                     )
                                                 {
                                                     markCell(ws, iRowCount, iColCount, 5, "کد رویداد مورد نظر با نام قید شده در کاربرگ رویداد متناظر نمی باشد");

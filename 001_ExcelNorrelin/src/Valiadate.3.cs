@@ -171,7 +171,7 @@ CorrectString("ساير هزينه ها")
         /// and clears its comment. Type 4 adds its note only when the cell has no comment yet. All
         /// other types merge their text with any existing comment.
         /// </summary>
-        public void markCell(Microsoft.Office.Interop.Excel.Worksheet ws, int j, int i, int ErrType, string Message)
+        public void markCell(Microsoft.Office.Interop.Excel.Worksheet ws, int j, int i, int ErrType, string Message = null)
         {
             string[] msgs = { "مقدار فیلد اجباری وارد نشده است"
                            ,"نوع داده وارد شده ، نامعتبر می باشد"
@@ -294,7 +294,7 @@ Color.Fuchsia.ToArgb() , Color.BlueViolet.ToArgb() , Color.DarkCyan.ToArgb() , C
         /// Trim. Excel's Find wraps around, so the loop ends once FindNext comes back to the first
         /// hit row.
         /// </summary>
-        public bool Find(Microsoft.Office.Interop.Excel.Worksheet ws, object Code, int Col, int Row, string[] Value)
+        public bool Find(Microsoft.Office.Interop.Excel.Worksheet ws, object Code, int Col, int Row, params string[] Value)
         {
             Microsoft.Office.Interop.Excel.Range fnd = ws.get_Range("b9",
              "b" + ws.UsedRange.Rows.Count.ToString().ToString() + 1).Cells.Find(
@@ -412,7 +412,7 @@ Color.Fuchsia.ToArgb() , Color.BlueViolet.ToArgb() , Color.DarkCyan.ToArgb() , C
         /// or Trim. A row is counted once for each matching entry, so duplicate entries in Value
         /// count that row twice.
         /// </summary>
-        public int FindCount(Microsoft.Office.Interop.Excel.Worksheet ws, object Code, int Col, string[] Value)
+        public int FindCount(Microsoft.Office.Interop.Excel.Worksheet ws, object Code, int Col, params string[] Value)
         {
             int Count = 0;
             Microsoft.Office.Interop.Excel.Range fnd = ws.get_Range("b9",

@@ -40,7 +40,7 @@ namespace Excel_Norrelin
         /// marked and the scan stops.
         /// </summary>
         public void CheckDuplicate(Excel.Worksheet ws,object Code, int Col, string Value, int CurrentRow, ref bool errFound,
-           string Child, int? ChildCol)
+           string Child = null, int? ChildCol = null)
         {
             int i = CurrentRow + 1;
             string code;

@@ -11,7 +11,8 @@ namespace Excel_Norrelin
             stringType,
             numericType,
             dateType,
-            phoneType
+            phoneType,
+            allowNull
         }
 
         string colName;
