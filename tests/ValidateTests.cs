@@ -15,7 +15,7 @@ namespace Excel_Norrelin.Tests
         static readonly string[] PersonHeadings = TestBook.Headings("setPersonValues");
         const string Missing = "مقدار فیلد اجباری وارد نشده است";
 
-        static string[] Organ(string uri, string role, string name)
+        internal static string[] Organ(string uri, string role, string name)
         {
             return TestBook.Row(OrganHeadings.Length, new Dictionary<int, string> {
                 { 2, uri }, { 4, "موسسه پژوهشي" }, { 6, "1390/01/01" }, { 8, role }, { 9, "فارسي" }, { 10, name },
@@ -23,7 +23,7 @@ namespace Excel_Norrelin.Tests
         }
 
         /// <summary>A person with an executive post; change holds the cells that differ from that good record.</summary>
-        static string[] Person(string uri, Dictionary<int, string> change = null)
+        internal static string[] Person(string uri, Dictionary<int, string> change = null)
         {
             Dictionary<int, string> values = new Dictionary<int, string> {
                 { 2, uri }, { 3, "علی" }, { 4, "احمدی" }, { 6, "0012345678" }, { 7, "مرد" }, { 8, "1360/05/10" },
@@ -33,7 +33,7 @@ namespace Excel_Norrelin.Tests
             return TestBook.Row(PersonHeadings.Length, values);
         }
 
-        static TestBook Book(params string[][] persons)
+        internal static TestBook Book(params string[][] persons)
         {
             return new TestBook()
                 .Sheet("ORGANIZATION", OrganHeadings, Organ("ORG100", "سازمان اصلی", "پژوهشگاه نمونه"))

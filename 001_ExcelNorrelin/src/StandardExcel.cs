@@ -64,8 +64,8 @@ namespace Excel_Norrelin
             string ResultStr = "";
             // The output folder is the given outputPath plus the workbook file name, without
             // folder and extension. For example, fileName "C:\in\data.xlsx" with outputPath
-            // "C:\out" gives "C:\out\data". fileName must contain a dot, or Remove throws.
-            outputPath = outputPath + @"\" + (fileName.Remove(fileName.LastIndexOf("."))).Substring(fileName.LastIndexOf("\\") + 1);
+            // "C:\out" gives "C:\out\data".
+            outputPath = outputPath + @"\" + Path.GetFileNameWithoutExtension(fileName);
 
             #region XML FILE
             // Files from an earlier run are deleted one at a time so that only this run's XML

@@ -18,6 +18,7 @@ namespace Excel_Norrelin
         private void InitializeComponent()
         {
             this.btnSelectFile = new System.Windows.Forms.Button();
+            this.btnUpload = new System.Windows.Forms.Button();
             this.lblResult = new System.Windows.Forms.Label();
             this.panel3 = new System.Windows.Forms.Panel();
             this.label5 = new System.Windows.Forms.Label();
@@ -32,6 +33,14 @@ namespace Excel_Norrelin
             this.btnSelectFile.Size = new System.Drawing.Size(160, 28);
             this.btnSelectFile.Text = "Select workbook...";
             this.btnSelectFile.Click += new System.EventHandler(this.btnSelectFile_Click);
+            // 
+            // btnUpload
+            // 
+            this.btnUpload.Location = new System.Drawing.Point(180, 12);
+            this.btnUpload.Name = "btnUpload";
+            this.btnUpload.Size = new System.Drawing.Size(160, 28);
+            this.btnUpload.Text = "Upload XML files...";
+            this.btnUpload.Click += new System.EventHandler(this.btnUpload_Click);
             // 
             // lblResult
             // 
@@ -64,6 +73,7 @@ namespace Excel_Norrelin
             // 
             this.ClientSize = new System.Drawing.Size(584, 192);
             this.Controls.Add(this.btnSelectFile);
+            this.Controls.Add(this.btnUpload);
             this.Controls.Add(this.lblResult);
             this.Controls.Add(this.panel3);
             this.Name = "frmValidateExcelFile";
@@ -75,6 +85,7 @@ namespace Excel_Norrelin
         #endregion
 
         private System.Windows.Forms.Button btnSelectFile;
+        private System.Windows.Forms.Button btnUpload;
         private System.Windows.Forms.Label lblResult;
         public System.Windows.Forms.Panel panel3;
         public System.Windows.Forms.Label label5;

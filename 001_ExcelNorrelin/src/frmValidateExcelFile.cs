@@ -27,10 +27,19 @@ namespace Excel_Norrelin
                 string result = new Valiadate().ValidateExcelSheet(fileName, folder, this);
                 // An empty result means the workbook was accepted; otherwise it is the marked copy.
                 if (result == "")
-                    lblResult.Text = "Accepted: " + fileName;
+                {
+                    string xmlFolder = new StandardExcel().ExcelFileToXml(fileName, folder, folder);
+                    lblResult.Text = "Accepted, XML files in: " + xmlFolder;
+                    UploadToFtp.UploadToFtp.Upload(xmlFolder);
+                }
                 else
                     lblResult.Text = "Rejected, see: " + result;
             }
+        }
+
+        private void btnUpload_Click(object sender, EventArgs e)
+        {
+            UploadToFtp.UploadToFtp.Upload();
         }
     }
 }

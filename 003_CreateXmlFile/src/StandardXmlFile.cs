@@ -1445,8 +1445,9 @@ namespace CreateXmlFile
             XmlElement staticNode = childNode;
             XmlElement messageNode = childNode;
 
-            // Each role gets a new journalPersonModel. Only the last one is returned through
-            // ParentXml for the caller to append.
+            // Each role gets a new journalPersonModel beside the person's model; the last one is
+            // also returned through ParentXml.
+            XmlNode part = ParentXml.ParentNode;
             for (int i = 0; i < _Person.PersonRoles.Length; i++)
             {
                 ParentXml = xmldoc.CreateElement("ns3", "journalPersonModel", "http://ir.bp/norrelin/server/common/model/personType");
@@ -1455,6 +1456,7 @@ namespace CreateXmlFile
 
                 staticNode = CreateNode(xmldoc, ParentXml, staticNode, "startDate", "ns10", "http://ir.bp/norrelin/server/common/model/journalType");
                 staticNode = CreateNode(xmldoc, ParentXml, staticNode, "endDate", "ns10", "http://ir.bp/norrelin/server/common/model/journalType");
+                part.AppendChild(ParentXml);
             }
         }
 
@@ -1464,8 +1466,9 @@ namespace CreateXmlFile
             XmlElement staticNode = childNode;
             XmlElement messageNode = childNode;
 
-            // Each role gets a new projectPersonModel. Only the last one is returned through
-            // ParentXml. A person with no roles leaves ParentXml unchanged.
+            // Each role gets a new projectPersonModel beside the person's model; the last one is
+            // also returned through ParentXml. A person with no roles leaves ParentXml unchanged.
+            XmlNode part = ParentXml.ParentNode;
             for (int i = 0; i < _Person.PersonRoles.Length; i++)
             {
                 ParentXml = xmldoc.CreateElement("ns3", "projectPersonModel", "http://ir.bp/norrelin/server/common/model/personType");
@@ -1473,6 +1476,7 @@ namespace CreateXmlFile
                 staticNode = CreateNode(xmldoc, ParentXml, staticNode, "roleTitle", _Person.PersonRoles[i].RoleTitle, "ns7", "http://ir.bp/norrelin/server/common/model/projectType");
                 staticNode = CreateNode(xmldoc, ParentXml, staticNode, "startDate", xResearch.StartDate, "ns7", "http://ir.bp/norrelin/server/common/model/projectType");
                 staticNode = CreateNode(xmldoc, ParentXml, staticNode, "endDate", xResearch.EndDate, "ns7", "http://ir.bp/norrelin/server/common/model/projectType");
+                part.AppendChild(ParentXml);
             }
         }
 
@@ -1481,6 +1485,7 @@ namespace CreateXmlFile
             XmlElement childNode = xmldoc.CreateElement("test");
             XmlElement staticNode = childNode;
 
+            XmlNode part = ParentXml.ParentNode;
             for (int i = 0; i < _Person.PersonRoles.Length; i++)
             {
                 ParentXml = xmldoc.CreateElement("ns3", "projectPersonModel", "http://ir.bp/norrelin/server/common/model/personType");
@@ -1488,6 +1493,7 @@ namespace CreateXmlFile
                 staticNode = CreateNode(xmldoc, ParentXml, staticNode, "roleTitle", _Person.PersonRoles[i].RoleTitle, "ns7", "http://ir.bp/norrelin/server/common/model/projectType");
                 staticNode = CreateNode(xmldoc, ParentXml, staticNode, "startDate", xThesis.StartDate, "ns7", "http://ir.bp/norrelin/server/common/model/projectType");
                 staticNode = CreateNode(xmldoc, ParentXml, staticNode, "endDate", xThesis.DefenceDate, "ns7", "http://ir.bp/norrelin/server/common/model/projectType");
+                part.AppendChild(ParentXml);
             }
         }
 
