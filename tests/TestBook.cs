@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
 
@@ -14,11 +15,13 @@ namespace Excel_Norrelin.Tests
     /// </summary>
     class TestBook
     {
-        readonly IWorkbook book = new XSSFWorkbook();
+        readonly IWorkbook book;
         readonly ICellStyle bordered;
 
-        public TestBook()
+        /// <summary>An .xlsx workbook, or with xls an .xls one.</summary>
+        public TestBook(bool xls = false)
         {
+            book = xls ? (IWorkbook)new HSSFWorkbook() : new XSSFWorkbook();
             bordered = book.CreateCellStyle();
             bordered.BorderLeft = bordered.BorderRight = bordered.BorderTop = bordered.BorderBottom = BorderStyle.Thin;
         }

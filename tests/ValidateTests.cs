@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
+using NPOI.HSSF.Util;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
 using Xunit;
@@ -35,7 +36,12 @@ namespace Excel_Norrelin.Tests
 
         internal static TestBook Book(params string[][] persons)
         {
-            return new TestBook()
+            return Book(false, persons);
+        }
+
+        static TestBook Book(bool xls, params string[][] persons)
+        {
+            return new TestBook(xls)
                 .Sheet("ORGANIZATION", OrganHeadings, Organ("ORG100", "سازمان اصلی", "پژوهشگاه نمونه"))
                 .Sheet("PERSON", PersonHeadings, persons);
         }
@@ -79,6 +85,20 @@ namespace Excel_Norrelin.Tests
             IWorkbook marked = TestBook.Open(result);
             AssertMarked(Cell(marked, "PERSON", 9, 3), Color.Blue, Missing);
             AssertMarked(Cell(marked, "PERSON", 9, 7), Color.Fuchsia, "داده وارد شده در ليست كشويي موجود نمي باشد");
+        }
+
+        [Fact]
+        public void FaultyXlsWorkbookIsRejectedWithMarkedCells()
+        {
+            string folder = TestFolder.Make();
+            string file = Book(true, Person("P1", new Dictionary<int, string> { { 3, null } })).Save(folder, "faulty.xls");
+
+            string result = Validate(file);
+
+            Assert.EndsWith(".xls", result);
+            ICell cell = Cell(TestBook.Open(result), "PERSON", 9, 3);
+            Assert.Equal(HSSFColor.Blue.Index, cell.CellStyle.FillForegroundColor);
+            Assert.Equal(Missing, cell.CellComment.String.String);
         }
 
         [Fact]
