@@ -158,6 +158,22 @@ namespace Excel_Norrelin.Tests
             Assert.Contains("کاربرگ سازمان", Cell(TestBook.Open(result), "PERSON", 9, 24).CellComment.String.String);
         }
 
+        [Fact]
+        public void EventInstanceNamesItsPersonAndOrganisationByTheirSheetsCodes()
+        {
+            string folder = TestFolder.Make();
+            string[] eventHeadings = TestBook.Headings("setEventValues"), instanceHeadings = TestBook.Headings("setEventInstanceValues");
+            string file = Book(Person("P1"))
+                .Sheet("EVENT", eventHeadings, TestBook.Row(eventHeadings.Length, new Dictionary<int, string> {
+                    { 2, "EVT1" }, { 3, "فني مهندسي" }, { 4, "همايش (كنگره)" }, { 5, "داخلي – ملي" }, { 6, "فارسي" }, { 7, "کنگره نمونه" }, { 8, "انجمن نمونه" } }))
+                .Sheet("EVENT_INSTANCE", instanceHeadings, TestBook.Row(instanceHeadings.Length, new Dictionary<int, string> {
+                    { 2, "EVT1" }, { 3, "کنگره نمونه" }, { 4, "EVT1-1" }, { 5, "1" }, { 6, "1000" }, { 7, "2000" }, { 8, "فارسي" },
+                    { 15, "P1" }, { 16, "علی" }, { 17, "احمدی" }, { 19, "دبير علمي" }, { 20, "ORG100" }, { 21, "پژوهشگاه نمونه" }, { 22, "برگزاركننده" } }))
+                .Save(folder, "event.xlsx");
+
+            Assert.Equal("", Validate(file));
+        }
+
         /// <summary>mainorgan's verdict on an ORGANIZATION sheet, read through the Excel stand-in as the check reads it.</summary>
         static string MainOrgan(params string[][] organs)
         {

@@ -671,7 +671,7 @@ namespace Excel_Norrelin
                             if (_PersonProject.PersonUri == ((Excel.Range)ws.Cells[j, 20]).Text.ToString())
                             {
                                 PersonRole _PersonRole = new PersonRole();
-                                _PersonRole.RoleTitle = ((Excel.Range)ws.Cells[j, 27]).Text.ToString();
+                                _PersonRole.RoleTitle = ((Excel.Range)ws.Cells[j, 24]).Text.ToString();
                                 PersonRoleList.Add(_PersonRole);
                             }
                             j++;
@@ -1259,7 +1259,7 @@ namespace Excel_Norrelin
             {
                 if (((Excel.Range)ws.Cells[i, 14]).Text.ToString() != "")
                 {
-                    SetPersonWithRole(ws, 14, ref PersonList, i, _Patent.Uri, 21, null, null, null, null);
+                    SetPersonWithRole(ws, 14, ref PersonList, i, _Patent.Uri, 18, null, null, null, null);
                 }
 
                 if (((Excel.Range)ws.Cells[i, 19]).Text.ToString() != "")

@@ -104,16 +104,13 @@ namespace Excel_Norrelin
             colNames[10] = new colObject("keyword_English", false, null, colObject.ListOfValue.stringType, 255);
             colNames[11] = new colObject("center_Arabic", false, null, colObject.ListOfValue.stringType, 255);
             colNames[12] = new colObject("keyword_Arabic", false, null, colObject.ListOfValue.stringType, 255);
-            // Here personUri is declared numeric with a width of 255. In the journal layout the
-            // same name is a string column.
-            colNames[13] = new colObject("personUri", true, null, colObject.ListOfValue.numericType, 255);
+            colNames[13] = new colObject("personUri", true, null, colObject.ListOfValue.stringType, 255);
             colNames[14] = new colObject("firstName", true, null, colObject.ListOfValue.stringType, true, 64);
             colNames[15] = new colObject("familyName", true, null, colObject.ListOfValue.stringType, true, 64);
             colNames[16] = new colObject("namevariant", true, null, colObject.ListOfValue.stringType, true, 64);
             colNames[17] = new colObject("roleTitle", true, personRoleTitle, colObject.ListOfValue.stringType, 255);
-            // organizationunitUri is numeric and required in this layout. Other layouts in this
-            // file declare it as a string.
-            colNames[18] = new colObject("organizationunitUri", true, null, colObject.ListOfValue.numericType, 255);
+            // organizationunitUri is required in this layout.
+            colNames[18] = new colObject("organizationunitUri", true, null, colObject.ListOfValue.stringType, 255);
             colNames[19] = new colObject("name", true, null, colObject.ListOfValue.stringType, 255);
             // Index 20 holds the organization role list and index 17 the person role list. Only
             // their position keeps them apart.

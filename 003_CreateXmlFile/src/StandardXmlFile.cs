@@ -1287,7 +1287,7 @@ namespace CreateXmlFile
             if (_Organization.Name_persian != "" && _Organization.Name_persian != null)
             {
                 childNode = CreateNode(xmldoc, ParentXml, childNode, "ouInfoModel", "ns4", "http://ir.bp/norrelin/server/common/model/ouType");
-                childNode.SetAttribute("translation", _Organization.LangName1 == "Persian" ? "2" : "1");
+                childNode.SetAttribute("translation", _Organization.LangName == "فارسي" ? "2" : "1");
 
                 staticNode = CreateNode(xmldoc, childNode, staticNode, "langName", "Persian", "ns4", "http://ir.bp/norrelin/server/common/model/ouType");
                 staticNode = CreateNode(xmldoc, childNode, staticNode, "name", _Organization.Name_persian, "ns4", "http://ir.bp/norrelin/server/common/model/ouType");
@@ -1303,7 +1303,7 @@ namespace CreateXmlFile
             if (_Organization.Name_english != "" && _Organization.Name_english != null)
             {
                 childNode = CreateNode(xmldoc, ParentXml, childNode, "ouInfoModel", "ns4", "http://ir.bp/norrelin/server/common/model/ouType");
-                childNode.SetAttribute("translation", _Organization.LangName1 == "English" ? "2" : "1");
+                childNode.SetAttribute("translation", _Organization.LangName == "انگليسي" ? "2" : "1");
 
                 staticNode = CreateNode(xmldoc, childNode, staticNode, "langName", "English", "ns4", "http://ir.bp/norrelin/server/common/model/ouType");
                 staticNode = CreateNode(xmldoc, childNode, staticNode, "name", _Organization.Name_english, "ns4", "http://ir.bp/norrelin/server/common/model/ouType");
@@ -1317,7 +1317,7 @@ namespace CreateXmlFile
             if (_Organization.Name_arabic != "" && _Organization.Name_arabic != null)
             {
                 childNode = CreateNode(xmldoc, ParentXml, childNode, "ouInfoModel", "ns4", "http://ir.bp/norrelin/server/common/model/ouType");
-                childNode.SetAttribute("translation", _Organization.LangName1 == "Arabic" ? "2" : "1");
+                childNode.SetAttribute("translation", _Organization.LangName == "عربي" ? "2" : "1");
 
                 staticNode = CreateNode(xmldoc, childNode, staticNode, "langName", "Arabic", "ns4", "http://ir.bp/norrelin/server/common/model/ouType");
                 staticNode = CreateNode(xmldoc, childNode, staticNode, "name", _Organization.Name_arabic, "ns4", "http://ir.bp/norrelin/server/common/model/ouType");
