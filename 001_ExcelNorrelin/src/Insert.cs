@@ -21,6 +21,10 @@ namespace Excel_Norrelin
         /// resets it to i + 1 before it starts.
         /// </summary>
         private int Counter;
+        /// <summary>
+        /// First row of the record being scanned, where FindSequence starts.
+        /// </summary>
+        private int recordRow;
         #region properties
         /// <summary>
         /// Read back after a call to learn the mode that was last used. Setting it has no effect on
@@ -583,11 +587,13 @@ namespace Excel_Norrelin
                 if (((Microsoft.Office.Interop.Excel.Range)ws.Cells[i, k]).Text.ToString() != "")
                 {
                     rowLastValue = ((Microsoft.Office.Interop.Excel.Range)ws.Cells[i, k]).Text.ToString();
-                    // parent.FindSequence is given the key, column 31, the next row and the column
-                    // 26 value, with column 30 as its last argument. When it reports no match, the
-                    // organisation is added with column 31 set to the same value as column 26,
-                    // which ties the new custodian row to that row.
-                    if (((Microsoft.Office.Interop.Excel.Range)ws.Cells[i, 26]).Text.ToString() != "" && !parent.FindSequence(ws, rowLastValue, 31, i + 1,
+                    if (rowLastValue != lastValue)
+                        recordRow = i;
+                    // parent.FindSequence is given the key, column 31, the record's first row and
+                    // the column 26 value, with column 30 as its last argument. When it reports no
+                    // match, the organisation is added with column 31 set to the same value as
+                    // column 26, which ties the new custodian row to that row.
+                    if (((Microsoft.Office.Interop.Excel.Range)ws.Cells[i, 26]).Text.ToString() != "" && !parent.FindSequence(ws, rowLastValue, 31, recordRow,
                         ((Microsoft.Office.Interop.Excel.Range)ws.Cells[i, 26]).Text.ToString(), 30))
                     {
                             // When inserted is false, the ternary yields false and nothing is
@@ -668,12 +674,12 @@ namespace Excel_Norrelin
                                 // a new row.
                                 impute = true;
                             }
-                    }
                    else
                             {
                                 parent.markCell(ws, i, 26, 5, "ردیف سازمان متناظر پیدا نشده است");
                                 err = true;
                             }
+                    }
                     // The record-level check comes after the per-row check. A custodian row
                     // written just above can therefore satisfy it, and no second row is added.
                     if (rowLastValue != lastValue)
@@ -787,9 +793,11 @@ namespace Excel_Norrelin
                 if (((Microsoft.Office.Interop.Excel.Range)ws.Cells[i, k]).Text.ToString() != "")
                 {
                     rowLastValue = ((Microsoft.Office.Interop.Excel.Range)ws.Cells[i, k]).Text.ToString();
-                        // A row that names a value in column 24 needs an organisation row whose
-                        // column 28 holds that same value.
-                        if (((Microsoft.Office.Interop.Excel.Range)ws.Cells[i, 24]).Text.ToString() != "" && !parent.FindSequence(ws, rowLastValue, 28, i + 1,
+                    if (rowLastValue != lastValue)
+                        recordRow = i;
+                        // A row that names a value in column 24 needs an organisation row of its
+                        // record whose column 28 holds that same value.
+                        if (((Microsoft.Office.Interop.Excel.Range)ws.Cells[i, 24]).Text.ToString() != "" && !parent.FindSequence(ws, rowLastValue, 28, recordRow,
                         ((Microsoft.Office.Interop.Excel.Range)ws.Cells[i, 24]).Text.ToString(), 27))
                             if (inserted? !parent.Find(ws, rowLastValue, 25, i, parent.MainOrgan.OrganizationunitUri):false)
                             {
@@ -838,14 +846,14 @@ namespace Excel_Norrelin
                                     }
                                     else
                                     {
-                                        // After the row is added, column 28 is blanked here, so
-                                        // the new row does not carry the link value.
+                                        // After the row is added, column 28 keeps the link value
+                                        // and columns 19 to 24, 29 and 30 are blanked.
                                         parent.InsertRow(ws, "ad", i);
                                         ((Microsoft.Office.Interop.Excel.Range)ws.Cells[i + 1, k]).Value2 = rowLastValue;
                                         ((Microsoft.Office.Interop.Excel.Range)ws.Cells[i + 1, 27]).Value2 = "نويسنده";
                                         ((Microsoft.Office.Interop.Excel.Range)ws.Cells[i + 1, 26]).Value2 = parent.MainOrgan.Name_persian;
                                         ((Microsoft.Office.Interop.Excel.Range)ws.Cells[i + 1, 25]).Value2 = parent.MainOrgan.OrganizationunitUri;
-                                        ((Microsoft.Office.Interop.Excel.Range)ws.Cells[i + 1, 28]).Value2 = "";
+                                        ((Microsoft.Office.Interop.Excel.Range)ws.Cells[i + 1, 28]).Value2 = ((Microsoft.Office.Interop.Excel.Range)ws.Cells[i, 24]).Text.ToString();
                                         ((Microsoft.Office.Interop.Excel.Range)ws.Cells[i + 1, 19]).Value2 = "";
                                         ((Microsoft.Office.Interop.Excel.Range)ws.Cells[i + 1, 20]).Value2 = "";
                                         ((Microsoft.Office.Interop.Excel.Range)ws.Cells[i + 1, 21]).Value2 = "";

@@ -85,10 +85,9 @@ namespace Excel_Norrelin
             xlWorkBook = xlApp.Workbooks.Open(fileName, 0, true, 5, "", "", true, Microsoft.Office.Interop.Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
 
             // First pass: this records the 1-based Worksheets index of each known sheet by name,
-            // matched case-insensitively. The loop bound is Count - 1, so the last sheet in the
-            // workbook is never looked at. The lookups below depend on these IDs, and an ID left
+            // matched case-insensitively. The lookups below depend on these IDs, and an ID left
             // at 0 makes Worksheets[0] fail when that sheet is needed.
-            for (int sn1 = 0; sn1 < xlWorkBook.Sheets.Count - 1; sn1++)
+            for (int sn1 = 0; sn1 < xlWorkBook.Sheets.Count; sn1++)
             {
                 xlWorkSheet = (Microsoft.Office.Interop.Excel.Worksheet)xlWorkBook.Worksheets[sn1 + 1];
 
@@ -151,7 +150,7 @@ namespace Excel_Norrelin
             // Second pass: same sheet range as the first pass. The sheet IDs and MainOrgan must
             // already be set before any record is built, because the Set...Values methods look up
             // related rows in other sheets.
-            for (int sn1 = 0; sn1 < xlWorkBook.Sheets.Count - 1; sn1++)
+            for (int sn1 = 0; sn1 < xlWorkBook.Sheets.Count; sn1++)
             {
                 // isEmptyRecord is reset per sheet. Sheet names that are not handled in the switch
                 // never set it, and their rows only pass through the ResultStr check.
@@ -395,6 +394,11 @@ namespace Excel_Norrelin
                 }
                 catch (Exception ex)
                 {
+                    xlWorkBook.Close(false, misValue, misValue);
+                    xlApp.Quit();
+                    releaseObject(xlWorkSheet);
+                    releaseObject(xlWorkBook);
+                    releaseObject(xlApp);
                     throw ex;
                 }
             }
@@ -1658,11 +1662,9 @@ namespace Excel_Norrelin
             }
 
             int i = row;
-            // The outer loop walks every row of the same event, including other instances.
-            // SetPersonWithRole and SetOrganWithRole are also called for those rows. From such a
-            // row their key scan starts on a row whose combined key differs, so it adds that
-            // person or organization with no roles.
-            while (((Excel.Range)ws.Cells[i, 2]).Text.ToString() == _EventInst.EventUri)
+            // The outer loop walks the rows of this instance: the event URI in column 2 joined to
+            // the instance URI in column 4.
+            while (((Excel.Range)ws.Cells[i, 2]).Text.ToString() + ((Excel.Range)ws.Cells[i, 4]).Text.ToString() == _EventInst.EventUri + _EventInst.EventinstanceUri)
             {
                 CreateXmlFile.Person _Person = new CreateXmlFile.Person();
                 CreateXmlFile.Organization _Organ = new CreateXmlFile.Organization();
@@ -1756,14 +1758,19 @@ namespace Excel_Norrelin
         {
             Person _Person = new Person();
 
-            // Find returns null when personID is not in column B. Reading .Row then throws, and
-            // nothing in this method catches it, so a missing person ends the whole conversion
-            // with an exception.
-            int i = ws.get_Range("b9", "b" + ws.UsedRange.Rows.Count + 1).Cells.Find(personID,
+            // As in FindOrgan, a person URI that is not in the sheet gives an empty Person rather
+            // than an exception.
+            try
+            {
+                int i = ws.get_Range("b9", "b" + ws.UsedRange.Rows.Count + 1).Cells.Find(personID,
                                                                        Type.Missing, Excel.XlFindLookIn.xlValues, Excel.XlLookAt.xlWhole,
                                                                        Excel.XlSearchOrder.xlByRows, Excel.XlSearchDirection.xlNext, false,
                                                                        Type.Missing, Type.Missing).Row;
-            _Person = SetPersonValues(ws, i, false);
+                _Person = SetPersonValues(ws, i, false);
+            }
+            catch (Exception)
+            {
+            }
 
             return _Person;
         }
@@ -1776,7 +1783,7 @@ namespace Excel_Norrelin
             Organization _Organ = new Organization();
             try
             {
-                // Unlike the other Find helpers, a failed lookup here is swallowed. An
+                // As in FindPerson, a failed lookup here is swallowed. An
                 // organization URI that is not in the sheet gives an empty Organization rather
                 // than an exception.
                 int i = ws.get_Range("b9", "b" + ws.UsedRange.Rows.Count + 1).Cells.Find(organizationunitUri,
@@ -1879,13 +1886,14 @@ namespace Excel_Norrelin
         {
             EventInstance _EventInst = new EventInstance();
 
-            // Only the first row carrying eventUri is examined. If its column 5 does not equal
-            // periodNumber, an empty EventInstance is returned, even if a later row for the same
-            // event has the matching period number.
+            // The rows of eventUri are walked down from the first one until column 5 equals
+            // periodNumber. If none does, an empty EventInstance is returned.
             int i = ws.get_Range("b9", "b" + ws.UsedRange.Rows.Count + 1).Cells.Find(eventUri,
                                                                        Type.Missing, Excel.XlFindLookIn.xlValues, Excel.XlLookAt.xlWhole,
                                                                        Excel.XlSearchOrder.xlByRows, Excel.XlSearchDirection.xlNext, false,
                                                                        Type.Missing, Type.Missing).Row;
+            while (((Excel.Range)ws.Cells[i, 2]).Text.ToString() == eventUri && ((Excel.Range)ws.Cells[i, 5]).Text.ToString() != periodNumber)
+                i++;
 
             // Column 5 of the event-instance sheet holds the period number, which is the same
             // column SetEventInstanceValues reads into PeriodNumber.

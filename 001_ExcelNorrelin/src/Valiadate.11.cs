@@ -98,6 +98,8 @@ namespace Excel_Norrelin
                                             
                                         case 5:
                                             
+                                        case 6:
+
                                         case 7:
                                            
                                         case 8:

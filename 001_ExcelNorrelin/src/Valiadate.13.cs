@@ -28,10 +28,9 @@ namespace Excel_Norrelin
             string progcode = "";
             ClearAllCell(ws, new string[] { "c" }, ws.UsedRange.Rows.Count + 1);
             // Inserts a copy of row 1 at row 5 until the header text in row 8, column 2 matches.
-            // Each insert pushes the header down one row, so the loop stops once they match. The
-            // bound is re-read on every pass and grows with each insert, so the row 6 start only
-            // caps how many shifts are tried.
-            for (int i = 6; i <= ws.UsedRange.Rows.Count + 1; i++)
+            // Each insert pushes the header down one row, so the loop stops once they match. At
+            // most three shifts are tried, enough for a header from row 5 down to row 8.
+            for (int i = 6; i <= 8; i++)
             {
                 if (CorrectString(((Range)ws.Cells[8, codeCol]).Text.ToString().Trim()) != CorrectString("كد برنامه".Trim()))
                 {
@@ -118,7 +117,7 @@ namespace Excel_Norrelin
                                     break;
                                 case 8:
                                     if (((Range)ws.Cells[i, j]).Text.ToString() != "")
-                                        if(((Range)ws.Cells[i, j]).ToString().Trim().Length <= 10 && ((Range)ws.Cells[i, 7]).ToString().Trim().Length <=10 )
+                                        if(((Range)ws.Cells[i, j]).Text.ToString().Trim().Length <= 10 && ((Range)ws.Cells[i, 7]).Text.ToString().Trim().Length <=10 )
                                     {
                                         // Column 8 and column 7 are read as year/month/day split
                                         // on '/'. For example, 1399/12/30 gives "1399", "12",
@@ -127,31 +126,32 @@ namespace Excel_Norrelin
                                         string[] toDs = ((Range)ws.Cells[i, 7]).Text.ToString().ToString().Trim().Split('/');
                                         if (fromDs.Length == 3)
                                         {
-                                            if (fromDs[0].Length == 4 && fromDs[1].Length<=2 && fromDs[2].Length<=2 && Convert.ToInt32(fromDs[0].ToString()) >= 1300 && Convert.ToInt32(fromDs[1].ToString()) > 0 && Convert.ToInt32(fromDs[2].ToString()) > 0 && Convert.ToInt32(fromDs[0].ToString()) <2100 && Convert.ToInt32(fromDs[1].ToString()) < 13 && Convert.ToInt32(fromDs[2].ToString()) < 32)
-                                                markCell(ws, i, j, 1, null);
+                                            if (!(fromDs[0].Length == 4 && fromDs[1].Length<=2 && fromDs[2].Length<=2 && Convert.ToInt32(fromDs[0].ToString()) >= 1300 && Convert.ToInt32(fromDs[1].ToString()) > 0 && Convert.ToInt32(fromDs[2].ToString()) > 0 && Convert.ToInt32(fromDs[0].ToString()) <2100 && Convert.ToInt32(fromDs[1].ToString()) < 13 && Convert.ToInt32(fromDs[2].ToString()) < 32))
+                                            { markCell(ws, i, j, 1, null); errFound = true; }
                                             // Month 12 with a day above 29 gets code 1, and months
-                                            // above 7 with day 31 also get code 1. These follow a
+                                            // above 6 with day 31 also get code 1. These follow a
                                             // calendar whose later months have at most 30 days and
                                             // whose last month has at most 29.
                                             if (Convert.ToInt32(fromDs[1].ToString()) == 12 && Convert.ToInt32(fromDs[2].ToString()) > 29)
-                                                markCell(ws, i, j, 1, null);
-                                            if (Convert.ToInt32(fromDs[1].ToString()) > 7 && Convert.ToInt32(fromDs[2].ToString()) == 31)
-                                                markCell(ws, i, j, 1, null);
+                                            { markCell(ws, i, j, 1, null); errFound = true; }
+                                            if (Convert.ToInt32(fromDs[1].ToString()) > 6 && Convert.ToInt32(fromDs[2].ToString()) == 31)
+                                            { markCell(ws, i, j, 1, null); errFound = true; }
                                         }
-                                        else
                                             if (toDs.Length == 3)
                                             {
-                                                if (toDs[0].Length == 4 && toDs[1].Length <= 2 && toDs[2].Length <= 2 && Convert.ToInt32(toDs[0].ToString()) >= 1300 && Convert.ToInt32(toDs[1].ToString()) > 0 && Convert.ToInt32(toDs[2].ToString()) > 0 && Convert.ToInt32(toDs[0].ToString()) < 2100 && Convert.ToInt32(toDs[1].ToString()) < 13 && Convert.ToInt32(toDs[2].ToString()) < 32)
-                                                    markCell(ws, i, 7, 1, null);
+                                                if (!(toDs[0].Length == 4 && toDs[1].Length <= 2 && toDs[2].Length <= 2 && Convert.ToInt32(toDs[0].ToString()) >= 1300 && Convert.ToInt32(toDs[1].ToString()) > 0 && Convert.ToInt32(toDs[2].ToString()) > 0 && Convert.ToInt32(toDs[0].ToString()) < 2100 && Convert.ToInt32(toDs[1].ToString()) < 13 && Convert.ToInt32(toDs[2].ToString()) < 32))
+                                                { markCell(ws, i, 7, 1, null); errFound = true; }
                                                 if (Convert.ToInt32(toDs[1].ToString()) == 12 && Convert.ToInt32(toDs[2].ToString()) > 29)
-                                                    markCell(ws, i, j, 1, null);
-                                                if (Convert.ToInt32(toDs[1].ToString()) > 7 && Convert.ToInt32(toDs[2].ToString()) == 31)
-                                                    markCell(ws, i, j, 1, null);
+                                                { markCell(ws, i, 7, 1, null); errFound = true; }
+                                                if (Convert.ToInt32(toDs[1].ToString()) > 6 && Convert.ToInt32(toDs[2].ToString()) == 31)
+                                                { markCell(ws, i, 7, 1, null); errFound = true; }
                                             }
-                                            else
+                                            // The range is checked when both dates have three parts.
+                                            if (fromDs.Length == 3 && toDs.Length == 3)
                                                 if (Convert.ToInt32(fromDs[0]) - Convert.ToInt32(toDs[0]) > 1)
                                                 {
                                                     markCell(ws, i, j, 5, "بازه بیشتر از یکسال می باشد");
+                                                    errFound = true;
                                                 }
                                     }
                                     break;
@@ -187,7 +187,8 @@ namespace Excel_Norrelin
             // Passing null instead of a column list leaves the clearing scope to ClearAllCell. The
             // budget sheet passes only column "c".
             ClearAllCell(ws, null, ws.UsedRange.Rows.Count + 1);
-            for (int i = 6; i <= ws.UsedRange.Rows.Count + 1; i++)
+            // At most three shifts are tried, as on the budget sheet.
+            for (int i = 6; i <= 8; i++)
             {
                 if (CorrectString(((Range)ws.Cells[8, codeCol]).Text.ToString().Trim()) != CorrectString("کد برنامه".Trim()) && CorrectString(((Range)ws.Cells[8, codeCol]).Text.ToString().Trim()) != CorrectString("عنوان قرارداد".Trim()) && CorrectString(((Range)ws.Cells[8, codeCol]).Text.ToString().Trim()) != CorrectString("عنوان حق امتیاز".Trim()) && CorrectString(((Range)ws.Cells[8, codeCol]).Text.ToString().Trim()) != CorrectString("عنوان محصول یا خدمت".Trim()) && CorrectString(((Range)ws.Cells[8, codeCol]).Text.ToString().Trim()) != CorrectString("نوع هزینه".Trim()))
                 {

@@ -37,7 +37,7 @@ namespace Excel_Norrelin
             // نام ستون ها به همین ترتیب در اكسل باشد
             colNames[0] = new colObject("journalUri", true, null, colObject.ListOfValue.stringType, 255);
             // The ISSN column is declared numeric with a width of 15.
-            colNames[1] = new colObject("issn", true, null, colObject.ListOfValue.numericType, 15);
+            colNames[1] = new colObject("issn", true, null, colObject.ListOfValue.allowNull, 15);
             colNames[2] = new colObject("journalGrupTitle", false, clasIdGrupTitle, colObject.ListOfValue.stringType, 255);
             colNames[3] = new colObject("publishFormat", true, publishFormatGroup, colObject.ListOfValue.stringType, 240);
             colNames[4] = new colObject("journalType", true, journalType, colObject.ListOfValue.stringType, 240);

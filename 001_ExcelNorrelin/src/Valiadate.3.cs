@@ -104,14 +104,14 @@ CorrectString("ساير هزينه ها")
                         string[] SplitDate = tempValue.ToString().Replace(" ", "").Trim().Split('/');
                         // The first pattern is year/month/day with a four-digit year from 1300 to
                         // 2099, e.g. "1402/05/12". The else branch below accepts month/day/year
-                        // with a year from 1900 to 2099, e.g. "3/15/2021". Any other shape stays
-                        // stringType.
-                        if (SplitDate.Length == 3)
+                        // with a year from 1900 to 2099, e.g. "3/15/2021". Any other shape, such as
+                        // an empty part or a dot, stays stringType.
+                        if (SplitDate.Length == 3 && !tempValue.ToString().Contains(".") && Array.IndexOf(SplitDate, "") < 0)
                             if (SplitDate[0].Length == 4 && SplitDate[1].Length <= 2 && SplitDate[2].Length <= 2 &&
  Convert.ToInt32(SplitDate[0].ToString()) >= 1300 && Convert.ToInt32(SplitDate[1].ToString()) > 0 && Convert.ToInt32(SplitDate[2].ToString()) > 0
  && Convert.ToInt32(SplitDate[0].ToString()) < 2100 && Convert.ToInt32(SplitDate[1].ToString()) < 13 && Convert.ToInt32(SplitDate[2].ToString()) < 32)
                                 if (Convert.ToInt32(SplitDate[1].ToString()) == 12 && Convert.ToInt32(SplitDate[2].ToString()) > 29
- && (Convert.ToInt32(SplitDate[1].ToString()) > 7 && Convert.ToInt32(SplitDate[2].ToString()) == 31))
+ || (Convert.ToInt32(SplitDate[1].ToString()) > 6 && Convert.ToInt32(SplitDate[2].ToString()) == 31))
                                     colType = colObject.ListOfValue.stringType;
                                 else
                                     colType = colObject.ListOfValue.dateType;
@@ -119,8 +119,8 @@ CorrectString("ساير هزينه ها")
                                 if (SplitDate[2].Length == 4 && SplitDate[1].Length <= 2 && SplitDate[0].Length <= 2 &&
  Convert.ToInt32(SplitDate[2].ToString()) >= 1900 && Convert.ToInt32(SplitDate[0].ToString()) > 0 && Convert.ToInt32(SplitDate[1].ToString()) > 0 &&
  Convert.ToInt32(SplitDate[2].ToString()) < 2100 && Convert.ToInt32(SplitDate[0].ToString()) < 13 && Convert.ToInt32(SplitDate[1].ToString()) < 32)
-                                    if (Convert.ToInt32(SplitDate[0].ToString()) == 12 && Convert.ToInt32(SplitDate[1].ToString()) > 29
- && (Convert.ToInt32(SplitDate[0].ToString()) > 7 && Convert.ToInt32(SplitDate[1].ToString()) == 31))
+                                    if (Convert.ToInt32(SplitDate[0].ToString()) == 2 && Convert.ToInt32(SplitDate[1].ToString()) > 29
+ || ((Convert.ToInt32(SplitDate[0].ToString()) == 4 || Convert.ToInt32(SplitDate[0].ToString()) == 6 || Convert.ToInt32(SplitDate[0].ToString()) == 9 || Convert.ToInt32(SplitDate[0].ToString()) == 11) && Convert.ToInt32(SplitDate[1].ToString()) == 31))
                                         colType = colObject.ListOfValue.stringType;
                                     else
                                         colType = colObject.ListOfValue.dateType;
@@ -181,10 +181,10 @@ CorrectString("ساير هزينه ها")
                            ,"پردازش شد","تاریخ اصلاح شد"
                            ,"کلیه سطور برای پردازش نیاز به قاب(Border)می باشند"
                            ,Message};
-            int[] Colors = {Color.Blue.ToArgb() , Color.Bisque.ToArgb() ,
-Color.Fuchsia.ToArgb() , Color.BlueViolet.ToArgb() , Color.DarkCyan.ToArgb() , Color.White.ToArgb()
-                           , Color.Gold.ToArgb() , Color.GreenYellow.ToArgb() , Color.LightSteelBlue.ToArgb()
-                           , Color.Maroon.ToArgb() , Color.PaleVioletRed.ToArgb()};
+            int[] Colors = {ColorTranslator.ToOle(Color.Blue) , ColorTranslator.ToOle(Color.Bisque) ,
+ColorTranslator.ToOle(Color.Fuchsia) , ColorTranslator.ToOle(Color.BlueViolet) , ColorTranslator.ToOle(Color.DarkCyan) , ColorTranslator.ToOle(Color.White)
+                           , ColorTranslator.ToOle(Color.Gold) , ColorTranslator.ToOle(Color.GreenYellow) , ColorTranslator.ToOle(Color.LightSteelBlue)
+                           , ColorTranslator.ToOle(Color.Maroon) , ColorTranslator.ToOle(Color.PaleVioletRed)};
 
             if (ErrType != 6)
             {
@@ -348,8 +348,9 @@ Color.Fuchsia.ToArgb() , Color.BlueViolet.ToArgb() , Color.DarkCyan.ToArgb() , C
         }
 
         /// <summary>
-        /// A Variant of "0" is treated as empty. Only the first Find hit is checked. When nothing
-        /// is found, reading Row throws, the exception is caught, and the method returns false.
+        /// A Variant of "0" is treated as empty. The whole of a column B cell must equal Code. When
+        /// nothing is found, reading Row throws, the exception is caught, and the method returns
+        /// false.
         /// </summary>
         private bool FindPerson(Microsoft.Office.Interop.Excel.Worksheet ws, object Code, string FName, string LName, string Variant)
         {
@@ -361,7 +362,7 @@ Color.Fuchsia.ToArgb() , Color.BlueViolet.ToArgb() , Color.DarkCyan.ToArgb() , C
                  Code.ToString(),
                  Type.Missing,
                  Microsoft.Office.Interop.Excel.XlFindLookIn.xlValues,
-                 Microsoft.Office.Interop.Excel.XlLookAt.xlPart,
+                 Microsoft.Office.Interop.Excel.XlLookAt.xlWhole,
                  Microsoft.Office.Interop.Excel.XlSearchOrder.xlByColumns,
                  Microsoft.Office.Interop.Excel.XlSearchDirection.xlNext,
                  false,
@@ -505,8 +506,9 @@ Color.Fuchsia.ToArgb() , Color.BlueViolet.ToArgb() , Color.DarkCyan.ToArgb() , C
 
         #region AdvancedSearch
         /// <summary>
-        /// Only the first hit for JurnalCode is checked. Column 24 must equal the main organization
-        /// code, and column 26 must hold the proprietor label.
+        /// The row whose column B equals JurnalCode is checked; a code not in the sheet gives false.
+        /// Column 24 must equal the main organization code, and column 26 must hold the proprietor
+        /// label.
         /// </summary>
         private bool FindJurnalOrgan(Microsoft.Office.Interop.Excel.Worksheet ws, string MainOrganCode, string JurnalCode)
         {
@@ -515,13 +517,13 @@ Color.Fuchsia.ToArgb() , Color.BlueViolet.ToArgb() , Color.DarkCyan.ToArgb() , C
              JurnalCode,
              Type.Missing,
              Microsoft.Office.Interop.Excel.XlFindLookIn.xlValues,
-             Microsoft.Office.Interop.Excel.XlLookAt.xlPart,
+             Microsoft.Office.Interop.Excel.XlLookAt.xlWhole,
              Microsoft.Office.Interop.Excel.XlSearchOrder.xlByColumns,
              Microsoft.Office.Interop.Excel.XlSearchDirection.xlNext,
              false,
              Type.Missing,
-             Type.Missing).Row;
-            if (ws.Cells[j, 2].Text.ToString() == JurnalCode && ws.Cells[j, 24].Text.ToString() == MainOrganCode.ToString()
+             Type.Missing)?.Row ?? 0;
+            if (j != 0 && ws.Cells[j, 2].Text.ToString() == JurnalCode && ws.Cells[j, 24].Text.ToString() == MainOrganCode.ToString()
                  && CorrectString(ws.Cells[j, 26].Text.ToString().Trim()) == CorrectString("صاحب امتياز".Trim())
                 )
                 return true;
@@ -529,8 +531,8 @@ Color.Fuchsia.ToArgb() , Color.BlueViolet.ToArgb() , Color.DarkCyan.ToArgb() , C
         }
 
         /// <summary>
-        /// Checks only the first row found for Code. Column 35 is tested when HasJurnal is true,
-        /// and column 32 otherwise.
+        /// Checks the first row whose column B equals Code; a code not in the sheet gives false.
+        /// Column 35 is tested when HasJurnal is true, and column 32 otherwise.
         /// </summary>
         private bool JurnalEventPaper(Microsoft.Office.Interop.Excel.Worksheet ws, bool HasJurnal, string Code)
         {
@@ -542,13 +544,13 @@ Color.Fuchsia.ToArgb() , Color.BlueViolet.ToArgb() , Color.DarkCyan.ToArgb() , C
          Code.ToString(),
          Type.Missing,
          Microsoft.Office.Interop.Excel.XlFindLookIn.xlValues,
-         Microsoft.Office.Interop.Excel.XlLookAt.xlPart,
+         Microsoft.Office.Interop.Excel.XlLookAt.xlWhole,
          Microsoft.Office.Interop.Excel.XlSearchOrder.xlByColumns,
          Microsoft.Office.Interop.Excel.XlSearchDirection.xlNext,
          false,
          Type.Missing,
-         Type.Missing).Row;
-                if (ws.Cells[j, 35].Text.ToString() != "")
+         Type.Missing)?.Row ?? 0;
+                if (j != 0 && ws.Cells[j, 35].Text.ToString() != "")
                     return true;
             }
             else
@@ -558,13 +560,13 @@ Color.Fuchsia.ToArgb() , Color.BlueViolet.ToArgb() , Color.DarkCyan.ToArgb() , C
                 Code.ToString(),
                 Type.Missing,
                 Microsoft.Office.Interop.Excel.XlFindLookIn.xlValues,
-                Microsoft.Office.Interop.Excel.XlLookAt.xlPart,
+                Microsoft.Office.Interop.Excel.XlLookAt.xlWhole,
                 Microsoft.Office.Interop.Excel.XlSearchOrder.xlByColumns,
                 Microsoft.Office.Interop.Excel.XlSearchDirection.xlNext,
                 false,
                 Type.Missing,
-                Type.Missing).Row;
-                if (ws.Cells[j, 32].Text.ToString() != "")
+                Type.Missing)?.Row ?? 0;
+                if (j != 0 && ws.Cells[j, 32].Text.ToString() != "")
                     return true;
             }
             return false;

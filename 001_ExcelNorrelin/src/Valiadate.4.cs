@@ -219,8 +219,8 @@ namespace Excel_Norrelin
                 if (((Excel.Range)ws.Cells[c1.Row, Col]).Text.ToString() == Value)
                     if (((Excel.Range)ws.Cells[c1.Row, ColCode2]).Text.ToString() != Code2)
                     {
-                        // The bound excludes the last used row.
-                        for (int i = 9; i < ws.UsedRange.Rows.Count; i++)
+                        find = true;
+                        for (int i = 9; i <= ws.UsedRange.Rows.Count; i++)
                         {
                             if (i != c1.Row)
                             {
@@ -259,27 +259,26 @@ namespace Excel_Norrelin
             // colour shows at a glance whether the sheet had errors.
             ws.get_Range((Excel.Range)ws.Cells[Row, counterColumn], (Excel.Range)ws.Cells[Row, counterColumn + 1]).Merge(Missing.Value);
             ws.get_Range((Excel.Range)ws.Cells[Row, counterColumn - 1], (Excel.Range)ws.Cells[Row, counterColumn]).Merge(Missing.Value);
-            ((Excel.Range)ws.Cells[Row, counterColumn - 1]).Interior.Color = System.Drawing.Color.LightBlue.ToArgb();
+            ((Excel.Range)ws.Cells[Row, counterColumn - 1]).Interior.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.LightBlue);
             if (errFound == true)
-                ws.Tab.Color = Color.MistyRose.ToArgb();
+                ws.Tab.Color = ColorTranslator.ToOle(Color.MistyRose);
             else
-                ws.Tab.Color = Color.Olive.ToArgb();
+                ws.Tab.Color = ColorTranslator.ToOle(Color.Olive);
         }
         private void CounterMark(Excel.Worksheet ws, int Row, int Counter, string Msg)
         {
             ws.Cells[Row, counterColumn - 1] = Msg + "تعداد سطرهای پردازش شده برابر با  " + Counter + "  می باشد";
             ws.get_Range((Excel.Range)ws.Cells[Row, counterColumn], (Excel.Range)ws.Cells[Row, counterColumn + 1]).Merge(Missing.Value);
             ws.get_Range((Excel.Range)ws.Cells[Row, counterColumn - 1], (Excel.Range)ws.Cells[Row, counterColumn]).Merge(Missing.Value);
-            ((Excel.Range)ws.Cells[Row, counterColumn - 1]).Interior.Color = System.Drawing.Color.LightBlue.ToArgb();
+            ((Excel.Range)ws.Cells[Row, counterColumn - 1]).Interior.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.LightBlue);
         }
         /*******************************تابع جستجوی نوع مقاله منطبق با شماره مجله روزنامه برای تولید****************************/
 
         private bool CheckJurnalPaper(Excel.Worksheet ws, string PubNum,string journalUri)
         {
 
-            // Column 35 holds the journal URI and column 37 the issue number; the last used row is
-            // not checked.
-            for (int i = 9; i < ws.UsedRange.Rows.Count; i++)
+            // Column 35 holds the journal URI and column 37 the issue number.
+            for (int i = 9; i <= ws.UsedRange.Rows.Count; i++)
             {
                 if (((Excel.Range)ws.Cells[i, 35]).Text.ToString() == journalUri && ((Excel.Range)ws.Cells[i, 37]).Text.ToString() == PubNum)
                 {
@@ -332,140 +331,148 @@ namespace Excel_Norrelin
             parent.label5.Text = ".";
             
             string tempFileName;
-            // Only the last character decides the format: a name ending in "x" is treated as
-            // .xlsx, anything else as .xls.
-            if (fileName.Substring(fileName.Length - 1) == "x")
+            try
             {
-                // The temporary name has one-second resolution and no zero padding, so two runs in
-                // the same second, or values like month 1 day 12 and month 11 day 2, produce the
-                // same name and File.Copy throws because the target exists.
-                tempFileName = DateTime.Now.Year + "" + DateTime.Now.Month + "" + DateTime.Now.Day + "_" + DateTime.Now.Hour + "" + DateTime.Now.Minute + "" + DateTime.Now.Second + ".xlsx";
-
-                File.Copy(fileName, path + "\\" + tempFileName);
-                xlWorkBook = xlApp.Workbooks.Open(path + "\\" + tempFileName, 0, false, 5, "", "", true, Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
-            }
-            else
-            {
-                tempFileName = DateTime.Now.Year + "" + DateTime.Now.Month + "" + DateTime.Now.Day + "_" + DateTime.Now.Hour + "" + DateTime.Now.Minute + "" + DateTime.Now.Second + ".xls";
-
-                File.Copy(fileName, path + "\\" + tempFileName);
-                xlWorkBook = xlApp.Workbooks.Open(path + "\\" + tempFileName, 0, false, 5, "", "", true, Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
-            }
-            eventFinder.XlWorkBook = xlWorkBook;
-
-
-
-            string s = "";
-            parent.panel3.Visible = true;
-            
-            string hasme = string.Empty;
-            errFound = true;
-            // The last worksheet is never visited by this loop; only the sheets before it are
-            // checked for protection and searched for ORGANIZATION, and the loop stops at the
-            // first sheet with that name whether or not its fields check out.
-            for (int i = 0; i < xlWorkBook.Worksheets.Count - 1; i++)
-            {
-                xlWorkSheet = (Excel.Worksheet)xlWorkBook.Worksheets[i + 1];
-                if (xlWorkSheet.ProtectContents)
-                    return "فایل مذکور در مقابل تغییرات حفاظت شده است :سیستم قادر به پردازش فایل نمی باشد";
-                if (xlWorkSheet.Name.Trim() == "ORGANIZATION")
+                // Only the last character decides the format: a name ending in "x" is treated as
+                // .xlsx, anything else as .xls.
+                if (fileName.Substring(fileName.Length - 1) == "x")
                 {
-                    if (CheckForFieldExisting(xlWorkSheet, parent) == true)
-                    {
-                        hasme = mainorgan(xlWorkSheet, parent);
-                        break;
-                    }
-                    else
-                    {
-                        break;
-                    }
+                    // The temporary name is the date and time, zero padded, to the millisecond.
+                    tempFileName = DateTime.Now.ToString("yyyyMMdd_HHmmssfff") + ".xlsx";
+
+                    File.Copy(fileName, path + "\\" + tempFileName);
+                    xlWorkBook = xlApp.Workbooks.Open(path + "\\" + tempFileName, 0, false, 5, "", "", true, Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
                 }
-            }
-            // A non-empty hasme is an error text from mainorgan; a null MainOrgan also counts as
-            // rejection, with no message shown in that case.
-            if (hasme != string.Empty || MainOrgan == null)
-            {
-                errFound = false;
-                if (hasme != string.Empty)
-                    MessageBox.Show(hasme, "نتیجه بررسی", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                else
+                {
+                    tempFileName = DateTime.Now.ToString("yyyyMMdd_HHmmssfff") + ".xls";
+
+                    File.Copy(fileName, path + "\\" + tempFileName);
+                    xlWorkBook = xlApp.Workbooks.Open(path + "\\" + tempFileName, 0, false, 5, "", "", true, Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
+                }
+                eventFinder.XlWorkBook = xlWorkBook;
+
+
+
+                string s = "";
+                parent.panel3.Visible = true;
             
-            }
-            else
-            {
-                for (int i = 0; i < xlWorkBook.Worksheets.Count; i++)
+                string hasme = string.Empty;
+                errFound = true;
+                // The last worksheet is never visited by this loop; only the sheets before it are
+                // checked for protection and searched for ORGANIZATION, and the loop stops at the
+                // first sheet with that name whether or not its fields check out.
+                for (int i = 0; i < xlWorkBook.Worksheets.Count - 1; i++)
                 {
                     xlWorkSheet = (Excel.Worksheet)xlWorkBook.Worksheets[i + 1];
-                    s = ((Excel.Worksheet)xlWorkSheet).Name;
-                    parent.label5.Text = "Sheet : " + ((Excel.Worksheet)xlWorkSheet).Name;
-                    System.Windows.Forms.Application.DoEvents();
-                    sheetFrror = true;
-                    if (s.Trim() != "Constant_Value")
+                    if (xlWorkSheet.ProtectContents)
                     {
-                        bool PersonExist = false;
-
-                        if (CheckForFieldExisting(xlWorkSheet, parent) == false)
+                        xlWorkBook.Close(false, missing, missing);
+                        File.Delete(path + "\\" + tempFileName);
+                        return "فایل مذکور در مقابل تغییرات حفاظت شده است :سیستم قادر به پردازش فایل نمی باشد";
+                    }
+                    if (xlWorkSheet.Name.Trim() == "ORGANIZATION")
+                    {
+                        if (CheckForFieldExisting(xlWorkSheet, parent) == true)
                         {
-                            sheetFrror = false;
-
+                            hasme = mainorgan(xlWorkSheet, parent);
+                            break;
                         }
                         else
                         {
+                            break;
+                        }
+                    }
+                }
+                // A non-empty hasme is an error text from mainorgan; a null MainOrgan also counts as
+                // rejection, with no message shown in that case.
+                if (hasme != string.Empty || MainOrgan == null)
+                {
+                    errFound = false;
+                    if (hasme != string.Empty)
+                        MessageBox.Show(hasme, "نتیجه بررسی", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            
+                }
+                else
+                {
+                    for (int i = 0; i < xlWorkBook.Worksheets.Count; i++)
+                    {
+                        xlWorkSheet = (Excel.Worksheet)xlWorkBook.Worksheets[i + 1];
+                        s = ((Excel.Worksheet)xlWorkSheet).Name;
+                        parent.label5.Text = "Sheet : " + ((Excel.Worksheet)xlWorkSheet).Name;
+                        System.Windows.Forms.Application.DoEvents();
+                        sheetFrror = true;
+                        if (s.Trim() != "Constant_Value")
+                        {
+                            bool PersonExist = false;
 
-                            if (CheckForMandatoryFields(xlWorkSheet, parent) == false)
+                            if (CheckForFieldExisting(xlWorkSheet, parent) == false)
+                            {
                                 sheetFrror = false;
-                            if (sheetFrror == true)
-                                if (new Insert().InsertBySuystem(ref xlWorkSheet, this, Uploaded) == true)
-                                {
+
+                            }
+                            else
+                            {
+
+                                if (CheckForMandatoryFields(xlWorkSheet, parent) == false)
                                     sheetFrror = false;
-                                }
+                                if (sheetFrror == true)
+                                    if (new Insert().InsertBySuystem(ref xlWorkSheet, this, Uploaded) == true)
+                                    {
+                                        sheetFrror = false;
+                                    }
+                            }
+
+                            // Once errFound becomes false it stays false, so one faulty sheet rejects
+                            // the whole workbook even when later sheets pass.
+                            errFound = (errFound == false ? errFound : sheetFrror);
                         }
 
-                        // Once errFound becomes false it stays false, so one faulty sheet rejects
-                        // the whole workbook even when later sheets pass.
-                        errFound = (errFound == false ? errFound : sheetFrror);
+                    
                     }
 
-                    
                 }
 
-            }
-
-            // The copy is saved on close so the marked cells and comments stay in the file that is
-            // moved or kept.
-            xlWorkBook.Close(true, missing, missing);
+                // The copy is saved on close so the marked cells and comments stay in the file that is
+                // moved or kept.
+                xlWorkBook.Close(true, missing, missing);
             
             
-            if (errFound == false)
-            {
-                DirectoryInfo dirInfo = new System.IO.DirectoryInfo(path + "\\" + "Rejected Files\\");
-                try
+                if (errFound == false)
                 {
-                    if (!dirInfo.Exists)
+                    DirectoryInfo dirInfo = new System.IO.DirectoryInfo(path + "\\" + "Rejected Files\\");
+                    try
                     {
-                        dirInfo.Create();
+                        if (!dirInfo.Exists)
+                        {
+                            dirInfo.Create();
+                        }
                     }
-                }
-                catch
-                {
+                    catch
+                    {
                     
-                }
+                    }
                
-                // These loops retry until the move and delete take effect; if the move keeps
-                // failing, for example because the target name already exists, the loop does not
-                // end.
-                while (!File.Exists(path + "\\Rejected Files\\" + tempFileName))
-                       File.Move(path + "\\" + tempFileName, path + "\\Rejected Files\\" + tempFileName);
+                    // These loops retry until the move and delete take effect; if the move keeps
+                    // failing, for example because the target name already exists, the loop does not
+                    // end.
+                    while (!File.Exists(path + "\\Rejected Files\\" + tempFileName))
+                           File.Move(path + "\\" + tempFileName, path + "\\Rejected Files\\" + tempFileName);
 
-                while(File.Exists(path + "\\" + tempFileName))
-                    File.Delete(path + "\\" + tempFileName);
+                    while(File.Exists(path + "\\" + tempFileName))
+                        File.Delete(path + "\\" + tempFileName);
+                }
             }
-            // Excel is a separate process; Quit and releasing the COM objects are needed or it
-            // stays running after each validation.
-            xlApp.Quit();
-            releaseObject(xlWorkSheet);
-            releaseObject(xlWorkBook);
-            releaseObject(xlApp);
-            parent.panel3.Visible = false;
+            finally
+            {
+                // Excel is a separate process; Quit and releasing the COM objects are needed or it
+                // stays running after each validation, however the check ends.
+                xlApp.Quit();
+                releaseObject(xlWorkSheet);
+                releaseObject(xlWorkBook);
+                releaseObject(xlApp);
+                parent.panel3.Visible = false;
+            }
             // An empty return means the workbook passed; otherwise the path of the rejected copy
             // is returned.
             if (errFound == false)

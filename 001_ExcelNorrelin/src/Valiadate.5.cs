@@ -46,19 +46,15 @@ namespace Excel_Norrelin
                 int j;
                 bool add30 = true;
 
-                // This is a case-sensitive comparison, unlike the switch above, so a sheet named
-                // "Organization" gets its colNames set but never gets the project columns added.
-                if (ws.Name == "ORGANIZATION")
+                // The sheet name is matched in upper case, as in the switch above.
+                if (ws.Name.ToUpper().Trim() == "ORGANIZATION")
                 {
                     // Scans every used column of the heading row. If either heading is already
                     // there, the two project columns are not added again, so running the check
                     // twice does not duplicate them.
                     for (j = 2; j < ws.UsedRange.Columns.Count + 1; j++)
                     {
-                        // The second comparison does not lower-case the cell text, so only a
-                        // heading typed exactly as "periodnumber" matches. "periodNumber" does not
-                        // match here, and the columns are added again.
-                        if (((ws.Cells[2, j] as dynamic).Text as dynamic).ToString().ToLower().Trim() == "projecturi".ToLower().Trim() || ((ws.Cells[2, j] as dynamic).Text as dynamic).ToString().Trim() == "periodNumber".ToLower().Trim())
+                        if (((ws.Cells[2, j] as dynamic).Text as dynamic).ToString().ToLower().Trim() == "projecturi".ToLower().Trim() || ((ws.Cells[2, j] as dynamic).Text as dynamic).ToString().ToLower().Trim() == "periodNumber".ToLower().Trim())
                             add30 = false;
                     }
                     if (add30)
@@ -71,18 +67,18 @@ namespace Excel_Norrelin
                         ws.Cells[2, 31] = "periodNumber";
                         ws.Cells[5, 30] = "اجباری (براس شرکت های Spin-off)";
                         ws.get_Range((ws.Cells[5, 30] as dynamic), (ws.Cells[5, 31] as dynamic)).Merge();
-                        (ws.Cells[5, 30] as dynamic).Interior.Color = (System.Drawing.Color.Yellow.ToArgb() as dynamic);
+                        (ws.Cells[5, 30] as dynamic).Interior.Color = (System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.Yellow) as dynamic);
                         ws.Cells[6, 30] = "مشخصات طرح پژوهشی که منجر به  ایجاد سازمان شده است";
                         ws.get_Range((ws.Cells[6, 30] as dynamic), (ws.Cells[6, 31] as dynamic)).Merge();
-                        (ws.Cells[6, 30] as dynamic).Interior.Color = (System.Drawing.Color.LightGray.ToArgb() as dynamic);
+                        (ws.Cells[6, 30] as dynamic).Interior.Color = (System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.LightGray) as dynamic);
                         ws.Cells[7, 30] = "اجباري";
-                        (ws.Cells[7, 30] as dynamic).Interior.Color = (System.Drawing.Color.Yellow.ToArgb() as dynamic);
+                        (ws.Cells[7, 30] as dynamic).Interior.Color = (System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.Yellow) as dynamic);
                         ws.Cells[7, 31] = "اجباري";
-                        (ws.Cells[7, 31] as dynamic).Interior.Color = (System.Drawing.Color.Yellow.ToArgb() as dynamic);
+                        (ws.Cells[7, 31] as dynamic).Interior.Color = (System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.Yellow) as dynamic);
                         ws.Cells[8, 30] = "کد طرح";
-                        (ws.Cells[8, 30] as dynamic).Interior.Color = (System.Drawing.Color.LightGray.ToArgb() as dynamic);
+                        (ws.Cells[8, 30] as dynamic).Interior.Color = (System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.LightGray) as dynamic);
                         ws.Cells[8, 31] = "عنوان طرح";
-                        (ws.Cells[8, 31] as dynamic).Interior.Color = (System.Drawing.Color.LightGray.ToArgb() as dynamic);
+                        (ws.Cells[8, 31] as dynamic).Interior.Color = (System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.LightGray) as dynamic);
                     }
 
                 }
@@ -113,7 +109,7 @@ namespace Excel_Norrelin
                         // swallows its errors.
                         try { (ws.Cells[2, j] as dynamic).AddComment("عنوان ستون می بایست  " + colNames[j - 2].ColName + "  باشد "); }
                         catch (Exception ex) { throw (ex); }
-                        try { (ws.Cells[2, j] as dynamic).Interior.Color = ((Color.Coral) as dynamic).ToArgb(); }
+                        try { (ws.Cells[2, j] as dynamic).Interior.Color = ColorTranslator.ToOle(Color.Coral); }
                         catch { }
                         errFound = true;
                     }
@@ -324,10 +320,10 @@ namespace Excel_Norrelin
                                 case 6:
                                     if ((ws.Cells[i, j] as dynamic).Text.ToString() != "")
                                         CheckDuplicate(ws, SelectedValue, j, (ws.Cells[i, j] as dynamic).Text.ToString(), i, ref errFound);
-                                    // An empty national code also fails this length test, so it
-                                    // gets both the mandatory mark and the 10-digit message. Only
-                                    // the length is checked, not whether it is made of digits.
-                                    if (!((ws.Cells[i, j] as dynamic).Text.ToString().Length == 10))
+                                    // A filled national code must be 10 characters long; an empty
+                                    // one is left to the mandatory rule. Only the length is
+                                    // checked, not whether it is made of digits.
+                                    if ((ws.Cells[i, j] as dynamic).Text.ToString() != "" && !((ws.Cells[i, j] as dynamic).Text.ToString().Length == 10))
                                     {            
                                         markCell(ws,i,j,5,"کد ملی می بایست 10 رقمی باشد");
                                         errFound = true;
@@ -343,24 +339,23 @@ namespace Excel_Norrelin
                                         EducationalOrgan(ws, i, j, ref errFound, (ws.Cells[i, 24] as dynamic).Text.ToString(), "شخص دانشجو می بایست در سازمانی از نوع موسسه آموزش عالي ،موسسه پژوهشي یا سازمان بين المللي باشد");
                                     break;
                                 case 13:
-                                    // These role tests compare raw text without CorrectString,
-                                    // unlike the mandatory checks above, so a role written with
-                                    // other character forms counts as a different role here.
-                                    if (((ws.Cells[i, 13] as dynamic).Text.ToString()) != "" && (ws.Cells[i, 12] as dynamic).Text.ToString() != "داراي سمت اجرايي")
+                                    // These role tests compare the role after CorrectString, as the
+                                    // mandatory checks above do.
+                                    if (((ws.Cells[i, 13] as dynamic).Text.ToString()) != "" && CorrectString((ws.Cells[i, 12] as dynamic).Text.ToString().Trim()) != CorrectString("داراي سمت اجرايي"))
                                     {
                                         markCell(ws,i,j,5,"فقط در صورتی که فرد دارای نقش سمت اجرایی باشد این فیلد پر می گردد");
                                         errFound = true;
                                     }
                                     break;
                                 case 16:case 17:case 18:case 19:
-                                    if ((ws.Cells[i, j] as dynamic).Text.ToString() != "" && ((ws.Cells[i, 12] as dynamic).Text.ToString() != "هيات علمي آموزشي" && (ws.Cells[i, 12] as dynamic).Text.ToString() != "هيات علمي پژوهشي"))
+                                    if ((ws.Cells[i, j] as dynamic).Text.ToString() != "" && (CorrectString((ws.Cells[i, 12] as dynamic).Text.ToString().Trim()) != CorrectString("هيات علمي آموزشي") && CorrectString((ws.Cells[i, 12] as dynamic).Text.ToString().Trim()) != CorrectString("هيات علمي پژوهشي")))
                                     {
                                         markCell(ws,i,j,5,"فقط در صورتی که فرد دارای نقش هیات علمی باشد این فیلد پر می گردد");
                                         errFound = true;
                                     }
                                     break;
                                 case 20:case 21: case 22: case 23:
-                                    if ((ws.Cells[i, j] as dynamic).Text.ToString() != "" && ((ws.Cells[i, 12] as dynamic).Text.ToString() != "دانشجوي پژوهشي" && (ws.Cells[i, 12] as dynamic).Text.ToString() != "دانشجوي آموزشي"))
+                                    if ((ws.Cells[i, j] as dynamic).Text.ToString() != "" && (CorrectString((ws.Cells[i, 12] as dynamic).Text.ToString().Trim()) != CorrectString("دانشجوي پژوهشي") && CorrectString((ws.Cells[i, 12] as dynamic).Text.ToString().Trim()) != CorrectString("دانشجوي آموزشي")))
                                     {
                                         markCell(ws,i,j,5,"فقط در صورتی که فرد دارای نقش دانشجو باشد این فیلد پر می گردد");
                                         errFound = true;

@@ -257,7 +257,7 @@ namespace Excel_Norrelin
             // Writes the row count and error state into row 5, then colors A5 light blue (intr - 1
             // = column 1).
             CounterMark(ws, 5, Counter, errFound);
-            ws.Cells[5, intr - 1].Interior.Color = Color.LightBlue.ToArgb();
+            ws.Cells[5, intr - 1].Interior.Color = ColorTranslator.ToOle(Color.LightBlue);
         }
 
 
@@ -386,9 +386,10 @@ namespace Excel_Norrelin
                                             if (uniqueEntity != fieldVal)
                                             {
                                                 // On the first row of each entry, at least one row
-                                                // of the entry must have role "مجري". When none is
-                                                // found, the key cell in column 2 is flagged.
-                                                if (!Find(ws, fieldVal, column, rowCounter, new string[] { "مجري" }))
+                                                // of the entry must have role "مجري" in column 24.
+                                                // When none is found, the key cell in column 2 is
+                                                // flagged.
+                                                if (!Find(ws, fieldVal, 24, rowCounter, new string[] { "مجري" }))
                                                 {
                                                     markCell(ws, rowCounter, intr, 5, "ارائه حد اقل يك شخص مجري براي هر طرح پژوهشي اجباري است");
                                                     errFound = true;

@@ -303,15 +303,15 @@ namespace Excel_Norrelin
 
                                         c1 = eventFinder.FindPerson((Microsoft.Office.Interop.Excel.Worksheet)((Excel._Workbook)xlWorkBook).Sheets["PERSON"], ((Excel.Range)((Excel._Worksheet)ws).Cells[CurrentRow, 22]).Text.ToString());
 
-                                        // Each role of the person is checked in turn. Any non-null
-                                        // role that is not one of the two student roles, and every
-                                        // null entry, writes the "no student role" message. A
-                                        // person holding several roles can therefore be flagged
-                                        // even when one of them is a student role.
+                                        // Each role of the person is checked in turn. The "no
+                                        // student role" message is written once, when none of the
+                                        // person's roles is one of the two student roles.
+                                        bool student = false;
                                         for (int x1 = 0; x1 < c1.PersonRoles.Length; x1++)
                                         {
                                             if (c1.PersonRoles[x1] != null && (c1.PersonRoles[x1].RoleTitle == "دانشجوي پژوهشي" || c1.PersonRoles[x1].RoleTitle == "دانشجوي آموزشي"))
                                             {
+                                                student = true;
                                                 found = true;
                                                 Counter1 = FirsrtRow;
 
@@ -343,12 +343,12 @@ namespace Excel_Norrelin
 
 
                                             }
-                                            else
-                                            {
-                                                markCell(ws, CurrentRow, CurrentCol, 5, "شخص مورد نظر در کاربرگ اشخاص دارای نقش دانشجو نمی باشد.");
+                                        }
+                                        if (!student)
+                                        {
+                                            markCell(ws, CurrentRow, CurrentCol, 5, "شخص مورد نظر در کاربرگ اشخاص دارای نقش دانشجو نمی باشد.");
 
-                                                errFound = true;
-                                            }
+                                            errFound = true;
                                         }
 
                                     }

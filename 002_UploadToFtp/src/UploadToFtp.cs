@@ -18,11 +18,13 @@ namespace UploadToFtp
         {
             // ShowDialog blocks until the form closes, so Upload returns only after the user
             // finishes the dialog.
-            new UploadToFTP.frmFtpOperation().ShowDialog();
+            using (UploadToFTP.frmFtpOperation form = new UploadToFTP.frmFtpOperation())
+                form.ShowDialog();
         }
         public static void Upload(string XmlPath)
         {
-            new UploadToFTP.frmFtpOperation(XmlPath).ShowDialog();
+            using (UploadToFTP.frmFtpOperation form = new UploadToFTP.frmFtpOperation(XmlPath))
+                form.ShowDialog();
         }
     }
 }

@@ -1033,11 +1033,9 @@ namespace CreateXmlFile
             staticNode = CreateNode(xmldoc, ParentNode, staticNode, "productGroup", __Product.ClasIdGrupTitle, "ns5", "http://ir.bp/norrelin/server/common/model/resultType");
 
             childNode = xmldoc.CreateElement("ns5", "resultproductUri", "http://ir.bp/norrelin/server/common/model/resultType");
-            // These three elements use the ns22 prefix with the common/model/result URI. That URI
-            // is not the one CreateXmlHeader binds to ns22.
-            staticNode = CreateNode(xmldoc, childNode, staticNode, "uri", __Product.Uri, "ns22", "http://ir.bp/norrelin/server/common/model/result");
-            staticNode = CreateNode(xmldoc, childNode, staticNode, "createBy", CreateBy, "ns22", "http://ir.bp/norrelin/server/common/model/result");
-            staticNode = CreateNode(xmldoc, childNode, staticNode, "createDate", CreateDate, "ns22", "http://ir.bp/norrelin/server/common/model/result");
+            staticNode = CreateNode(xmldoc, childNode, staticNode, "uri", __Product.Uri, "ns22", "http://ir.bp/norrelin/server/common/entity/result");
+            staticNode = CreateNode(xmldoc, childNode, staticNode, "createBy", CreateBy, "ns22", "http://ir.bp/norrelin/server/common/entity/result");
+            staticNode = CreateNode(xmldoc, childNode, staticNode, "createDate", CreateDate, "ns22", "http://ir.bp/norrelin/server/common/entity/result");
             ParentNode.AppendChild(childNode);
 
             for (int j = 0; j < __Product.NameData.Length; j++)
@@ -1635,6 +1633,7 @@ namespace CreateXmlFile
             for (int i = 0; i < __Person.PersonRoles.Length; i++)
             {
                 #region Person M001
+                xmldoc = new XmlDocument();
 
                 XmlDeclaration xmldecl;
                 xmldecl = xmldoc.CreateXmlDeclaration("1.0", "UTF-8", null);
@@ -1903,6 +1902,8 @@ namespace CreateXmlFile
 
                     if (_Person.PersonElectronicAddresses[i].ElectronicAddress_Prs != "")
                     {
+                        childNode = xmldoc.CreateElement("ns3", "electronicaddress", "http://ir.bp/norrelin/server/common/model/personType");
+                        staticNode = xmldoc.CreateElement("ns3", "electronicaddress", "http://ir.bp/norrelin/server/common/model/personType");
                         messageNode = CreateNode(xmldoc, staticNode, messageNode, "electronicAddress", _Person.PersonElectronicAddresses[i].ElectronicAddress_Prs, "ns13", "http://ir.bp/norrelin/server/common/entity/address");
                         childNode.AppendChild(staticNode);
 
@@ -2149,7 +2150,7 @@ namespace CreateXmlFile
             else
                 staticNode = CreateNode(xmldoc, childNode, staticNode, "startDate", DefultDate, "ns4", "http://ir.bp/norrelin/server/common/model/ouType");
 
-            staticNode = xmldoc.CreateElement("ns4", "endDate", "http://ir.bp/norrelin/server/common/model/ouType");
+            staticNode = CreateNode(xmldoc, childNode, staticNode, "endDate", "ns4", "http://ir.bp/norrelin/server/common/model/ouType");
 
             ParentXml.AppendChild(childNode);
         }
@@ -2206,9 +2207,8 @@ namespace CreateXmlFile
                     childXml = CreateNode(xmldoc, messageXml, childXml, "eventinstanceOu", "ns6", "http://ir.bp/norrelin/server/common/model/eventType");
                     staticXml = CreateNode(xmldoc, childXml, staticXml, "roleTitle", __EventInstance.Organizations[i].OrganRole[j].RoleTitle, "ns6", "http://ir.bp/norrelin/server/common/model/eventType");
                     childXml = CreateNode(xmldoc, childXml, staticXml, "eventinstanceDeadlineModel", "ns6", "http://ir.bp/norrelin/server/common/model/eventType");
-
-                    modelXml.AppendChild(messageXml);
                 }
+                modelXml.AppendChild(messageXml);
             }
 
             for (int i = 0; i < __EventInstance.Persons.Length; i++)
@@ -2223,6 +2223,7 @@ namespace CreateXmlFile
                     staticXml = CreateNode(xmldoc, childXml, staticXml, "roletitle", __EventInstance.Persons[i].PersonRoles[j].RoleTitle, "ns6", "http://ir.bp/norrelin/server/common/model/eventType");
                     messageXml.AppendChild(childXml);
                 }
+                modelXml.AppendChild(messageXml);
             }
 
             modelXml.AppendChild(messageXml);
