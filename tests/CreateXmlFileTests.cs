@@ -30,6 +30,35 @@ namespace Excel_Norrelin.Tests
                 .Cast<XmlElement>().Select(e => e.GetAttribute("translation")));
         }
 
+        [Fact]
+        public void PersonXmlIsOneParsableFilePerRoleWithEachEmailInItsOwnBlock()
+        {
+            string folder = TestFolder.Make();
+            Organization organ = new Organization { OrganizationunitUri = "100", Name_persian = "پژوهشگاه نمونه" };
+            Person person = new Person
+            {
+                PersonUri = "P1", FirstName = "علی", FamilyName = "احمدی", NationalCode = "0012345678",
+                PersonRoles = new[] {
+                    new PersonRole { RoleTitle = "هيات علمي پژوهشي", Edufname = "" },
+                    new PersonRole { RoleTitle = "داراي سمت اجرايي", Edufname = "", EndDate = "", JobTitle = "مدیر" } },
+                PersonOrganization = new[] { organ, organ },
+                PersonPostalAddresses = new PersonPostalAddress[0],
+                PersonElectronicAddresses = new[] { new PersonElectronicAddress { ElectronicAddress_Ou = "ali@org.ir", ElectronicAddress_Prs = "ali@mail.ir" } }
+            };
+
+            string file = new StandardXmlFile { MainOrgan = organ }.CreatePersonXml(person, folder);
+
+            Assert.Equal(new[] { "داراي سمت اجرايي", "هيات علمي پژوهشي" }, Directory.GetFiles(folder).Select(f => Load(f)
+                .GetElementsByTagName("roleTitle", "http://ir.bp/norrelin/server/common/model/personType")[0].InnerText).OrderBy(r => r, System.StringComparer.Ordinal));
+            XmlDocument xml = Load(file);
+            Assert.Equal("مدیر", xml.GetElementsByTagName("jobTitle", "http://ir.bp/norrelin/server/common/model/personType")[0].InnerText);
+            XmlElement[] emails = xml.GetElementsByTagName("electronicaddress", "http://ir.bp/norrelin/server/common/model/personType")
+                .Cast<XmlElement>().Where(e => e["addressTypeName", "http://ir.bp/norrelin/server/common/model/personType"] != null).ToArray();
+            Assert.Equal(new[] { "ali@org.ir", "ali@mail.ir" }, emails.Select(e => e.FirstChild.InnerText));
+            Assert.Equal(new[] { "سازمانی", "شخصي" }, emails.Select(e => e["addressTypeName", "http://ir.bp/norrelin/server/common/model/personType"].InnerText));
+            Assert.All(emails, e => Assert.False(e["endDate", "http://ir.bp/norrelin/server/common/model/personType"].HasChildNodes));
+        }
+
         static XmlDocument Load(string file)
         {
             XmlDocument xml = new XmlDocument();
@@ -75,6 +104,21 @@ namespace Excel_Norrelin.Tests
         }
 
         [Fact]
+        public void TheLastSheetIsConvertedEvenWithAPersonMissingAndAProductUriIsAResultEntity()
+        {
+            string[] productHeadings = TestBook.Headings("setProductValues");
+            Dictionary<string, XmlDocument> files = Convert(ValidateTests.Book(ValidateTests.Person("P1"))
+                .Sheet("PRODUCT", productHeadings, TestBook.Row(productHeadings.Length, new Dictionary<int, string> {
+                    { 2, "PRD1" }, { 5, "فارسي" }, { 6, "محصول نمونه" } }))
+                .Sheet("Constant_Value", new string[0])
+                .Sheet("RESEARCH", ResearchHeadings, Research("PRJ1", "P9", "مجري")));
+
+            Assert.Contains("طرح PRJ1", files.Single(f => f.Key.StartsWith("RESEARCH-")).Value.InnerText);
+            Assert.Equal("PRD1", files.Single(f => f.Key.StartsWith("PRODUCT-")).Value
+                .GetElementsByTagName("uri", "http://ir.bp/norrelin/server/common/entity/result")[0].InnerText);
+        }
+
+        [Fact]
         public void ResearchOverSeveralRowsIsOneFileWithARolePerRowAndItsPeopleFromThePersonSheet()
         {
             Dictionary<string, XmlDocument> files = Convert(ValidateTests.Book(ValidateTests.Person("P1"))
@@ -85,6 +129,34 @@ namespace Excel_Norrelin.Tests
             Assert.Equal(new[] { "كارفرما", "مجري", "همکار" }, roles.Cast<XmlNode>().Select(n => n.InnerText));
             Assert.Equal("0012345678", research.GetElementsByTagName("nationalCode", "http://ir.bp/norrelin/server/common/entity/person")[0].InnerText);
             Assert.Equal("پژوهشگاه نمونه", research.GetElementsByTagName("name", "http://ir.bp/norrelin/server/common/model/ouType")[0].InnerText);
+        }
+
+        static readonly string[] EventHeadings = TestBook.Headings("setEventValues");
+        static readonly string[] InstanceHeadings = TestBook.Headings("setEventInstanceValues");
+        static readonly string[] PaperHeadings = TestBook.Headings("setPaperValues");
+
+        static string[] Instance(string instance, string period, string person, string role)
+        {
+            return TestBook.Row(InstanceHeadings.Length, new Dictionary<int, string> {
+                { 2, "EVT1" }, { 3, "کنگره نمونه" }, { 4, instance }, { 5, period }, { 8, "فارسي" }, { 9, "مرکز " + instance }, { 15, person }, { 19, role } });
+        }
+
+        [Fact]
+        public void EachEventInstanceHoldsItsOwnPeopleAndAPaperFindsItsInstanceByPeriod()
+        {
+            Dictionary<string, XmlDocument> files = Convert(ValidateTests.Book(ValidateTests.Person("P1"), ValidateTests.Person("P2"), ValidateTests.Person("P3"))
+                .Sheet("EVENT", EventHeadings, TestBook.Row(EventHeadings.Length, new Dictionary<int, string> {
+                    { 2, "EVT1" }, { 3, "فني مهندسي" }, { 4, "همايش (كنگره)" }, { 5, "داخلي – ملي" }, { 6, "فارسي" }, { 7, "کنگره نمونه" } }))
+                .Sheet("EVENT_INSTANCE", InstanceHeadings, Instance("1", "1", "P1", "دبير علمي"), Instance("1", "1", "P2", "سخنران"), Instance("2", "2", "P3", "سخنران"))
+                .Sheet("PAPER", PaperHeadings, TestBook.Row(PaperHeadings.Length, new Dictionary<int, string> {
+                    { 2, "PAP1" }, { 11, "فارسي" }, { 12, "مقاله نمونه" }, { 21, "P1" }, { 25, "پديدآور" }, { 32, "EVT1" }, { 34, "2" } })));
+
+            XmlDocument first = files.Single(f => f.Key.StartsWith("EventInstance-") && f.Value.InnerText.Contains("مرکز 1")).Value;
+            Assert.Equal(new[] { "دبير علمي", "سخنران" }, first.GetElementsByTagName("eventinstancePerson", "http://ir.bp/norrelin/server/common/model/eventType")
+                .Cast<XmlNode>().Select(n => n.InnerText));
+            Assert.Equal(2, first.GetElementsByTagName("personPartEventinstanceModel", "http://ir.bp/norrelin/server/app/model/eventProcessType").Count);
+            XmlDocument paper = files.Single(f => f.Key.StartsWith("PaperEvent-")).Value;
+            Assert.Equal("2", ((XmlElement)paper.GetElementsByTagName("eventinstance", "http://ir.bp/norrelin/server/common/model/eventType")[0]).GetAttribute("periodNumber"));
         }
     }
 }

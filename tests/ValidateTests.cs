@@ -144,6 +144,29 @@ namespace Excel_Norrelin.Tests
                 opened.Write(stream);
 
             Assert.Contains("حفاظت شده", Validate(file));
+            Assert.Equal(new[] { file }, Directory.GetFiles(folder));
+        }
+
+        [Fact]
+        public void PersonOverSeveralRowsGivesItsNationalCodeOnce()
+        {
+            string file = Book(Person("P1"), Person("P1", new Dictionary<int, string> { { 6, null } })).Save(TestFolder.Make(), "rows.xlsx");
+
+            Assert.Equal("", Validate(file));
+        }
+
+        [Fact]
+        public void DatesAreCheckedDayByMonth()
+        {
+            string folder = TestFolder.Make();
+            string file = Book(Person("P1", new Dictionary<int, string> { { 8, "1360//10" } }),
+                Person("P2", new Dictionary<int, string> { { 6, "0012345679" }, { 8, "1360/08/31" } }),
+                Person("P3", new Dictionary<int, string> { { 6, "0012345670" }, { 8, "12/31/1981" } })).Save(folder, "dates.xlsx");
+
+            IWorkbook marked = TestBook.Open(Validate(file));
+            AssertMarked(Cell(marked, "PERSON", 9, 8), Color.Bisque, "نوع داده وارد شده ، نامعتبر می باشد");
+            AssertMarked(Cell(marked, "PERSON", 10, 8), Color.Bisque, "نوع داده وارد شده ، نامعتبر می باشد");
+            Assert.Null(Cell(marked, "PERSON", 11, 8).CellComment);
         }
 
         [Fact]
@@ -163,7 +186,7 @@ namespace Excel_Norrelin.Tests
         {
             string folder = TestFolder.Make();
             string[] eventHeadings = TestBook.Headings("setEventValues"), instanceHeadings = TestBook.Headings("setEventInstanceValues");
-            string file = Book(Person("P1"))
+            string file = Book(Person("P1"), Person("P11", new Dictionary<int, string> { { 6, "0012345679" } }))
                 .Sheet("EVENT", eventHeadings, TestBook.Row(eventHeadings.Length, new Dictionary<int, string> {
                     { 2, "EVT1" }, { 3, "فني مهندسي" }, { 4, "همايش (كنگره)" }, { 5, "داخلي – ملي" }, { 6, "فارسي" }, { 7, "کنگره نمونه" }, { 8, "انجمن نمونه" } }))
                 .Sheet("EVENT_INSTANCE", instanceHeadings, TestBook.Row(instanceHeadings.Length, new Dictionary<int, string> {

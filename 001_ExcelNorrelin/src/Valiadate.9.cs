@@ -331,16 +331,11 @@ switch (colnumber) { case 2: if (resCurRow != curRes) { if (((Range)ws.Cells[row
                                                 }
                                                 break;
                                             case "گردهمايي (ميتينگ)":
-                                                // For a meeting, the roles of the Mitig array and the
-                                                // secretary role are accepted.
-                                                foreach (var item2 in arrTypeRolePerson_Mitig)
-                                                {
-                                                    if (CorrectString(((Range)ws.Cells[row, 19]).Text.ToString()) == item2)
-                                                    {
-                                                        chk = false;
-                                                    }
-                                                }
-                                                if (CorrectString(((Range)ws.Cells[row, 19]).Text.ToString()) == CorrectString("دبير"))
+                                                // For a meeting, only the single role compared here
+                                                // is accepted, and it is compared without
+                                                // CorrectString normalization on the literal. The
+                                                // Mitig array is not used.
+                                                if (CorrectString(((Range)ws.Cells[row, 19]).Text.ToString()) == "دبير")
                                                 {
                                                     chk = false;
                                                 }

@@ -1633,6 +1633,10 @@ namespace CreateXmlFile
             for (int i = 0; i < __Person.PersonRoles.Length; i++)
             {
                 #region Person M001
+                // Each role is a message of its own: the previous role's document is written with
+                // the suffix it reached before this role starts a new one.
+                if (i > 0)
+                    CreateXml("PERSON-M001-" + subType + Guid.NewGuid(), outputPath, xmldoc);
                 xmldoc = new XmlDocument();
 
                 XmlDeclaration xmldecl;
