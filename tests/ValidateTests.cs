@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using NPOI.HSSF.Util;
 using NPOI.SS.UserModel;
@@ -181,20 +182,69 @@ namespace Excel_Norrelin.Tests
             Assert.Contains("کاربرگ سازمان", Cell(TestBook.Open(result), "PERSON", 9, 24).CellComment.String.String);
         }
 
+        static readonly string[] EventHeadings = TestBook.Headings("setEventValues"), InstanceHeadings = TestBook.Headings("setEventInstanceValues");
+
+        static string[] Event()
+        {
+            return TestBook.Row(EventHeadings.Length, new Dictionary<int, string> {
+                { 2, "EVT1" }, { 3, "فني مهندسي" }, { 4, "همايش (كنگره)" }, { 5, "داخلي – ملي" }, { 6, "فارسي" }, { 7, "کنگره نمونه" }, { 8, "انجمن نمونه" } });
+        }
+
+        static string[] Instance(string personRole)
+        {
+            return TestBook.Row(InstanceHeadings.Length, new Dictionary<int, string> {
+                { 2, "EVT1" }, { 3, "کنگره نمونه" }, { 4, "EVT1-1" }, { 5, "1" }, { 6, "1000" }, { 7, "2000" }, { 8, "فارسي" },
+                { 15, "P1" }, { 16, "علی" }, { 17, "احمدی" }, { 19, personRole }, { 20, "ORG100" }, { 21, "پژوهشگاه نمونه" }, { 22, "برگزاركننده" } });
+        }
+
         [Fact]
         public void EventInstanceNamesItsPersonAndOrganisationByTheirSheetsCodes()
         {
             string folder = TestFolder.Make();
-            string[] eventHeadings = TestBook.Headings("setEventValues"), instanceHeadings = TestBook.Headings("setEventInstanceValues");
             string file = Book(Person("P1"), Person("P11", new Dictionary<int, string> { { 6, "0012345679" } }))
-                .Sheet("EVENT", eventHeadings, TestBook.Row(eventHeadings.Length, new Dictionary<int, string> {
-                    { 2, "EVT1" }, { 3, "فني مهندسي" }, { 4, "همايش (كنگره)" }, { 5, "داخلي – ملي" }, { 6, "فارسي" }, { 7, "کنگره نمونه" }, { 8, "انجمن نمونه" } }))
-                .Sheet("EVENT_INSTANCE", instanceHeadings, TestBook.Row(instanceHeadings.Length, new Dictionary<int, string> {
-                    { 2, "EVT1" }, { 3, "کنگره نمونه" }, { 4, "EVT1-1" }, { 5, "1" }, { 6, "1000" }, { 7, "2000" }, { 8, "فارسي" },
-                    { 15, "P1" }, { 16, "علی" }, { 17, "احمدی" }, { 19, "دبير علمي" }, { 20, "ORG100" }, { 21, "پژوهشگاه نمونه" }, { 22, "برگزاركننده" } }))
+                .Sheet("EVENT", EventHeadings, Event())
+                .Sheet("EVENT_INSTANCE", InstanceHeadings, Instance("دبير علمي"))
                 .Save(folder, "event.xlsx");
 
             Assert.Equal("", Validate(file));
+        }
+
+        [Fact]
+        public void BookAuthorWithoutTheMainOrganisationGetsARowLinkedToTheAuthor()
+        {
+            string[] bookHeadings = TestBook.Headings("setBookValues");
+            string file = new TestBook()
+                .Sheet("ORGANIZATION", OrganHeadings, Organ("ORG100", "سازمان اصلی", "پژوهشگاه نمونه"), Organ("ORG200", "سازمان زیرمجموعه", "انتشارات نمونه"))
+                .Sheet("PERSON", PersonHeadings, Person("P1"))
+                .Sheet("BOOK", bookHeadings, TestBook.Row(bookHeadings.Length, new Dictionary<int, string> {
+                    { 2, "BK1" }, { 3, "ZUTP-318" }, { 4, "1402/05/10" }, { 5, "2" }, { 6, "فني مهندسي" }, { 7, "كاغذي" }, { 8, "تاليف" }, { 9, "فارسي" },
+                    { 10, "کتاب نمونه" }, { 11, "چکیده کتاب" }, { 19, "P1" }, { 20, "علی" }, { 21, "احمدی" }, { 23, "پديدآور" }, { 24, "1" }, { 25, "ORG200" }, { 26, "انتشارات نمونه" }, { 27, "ناشر" } }))
+                .Save(TestFolder.Make(), "book.xlsx");
+
+            IWorkbook marked = TestBook.Open(Validate(file));
+            Assert.Equal(new[] { "BK1", "ORG100", "نويسنده", "1" }, new[] { 2, 25, 27, 28 }.Select(c => Cell(marked, "BOOK", 10, c).StringCellValue));
+        }
+
+        [Fact]
+        public void EachPaperAuthorNeedsACustodianRowOfTheSameSequence()
+        {
+            string[] paperHeadings = TestBook.Headings("setPaperValues");
+            Dictionary<int, string> paper = new Dictionary<int, string> {
+                { 2, "PAP1" }, { 4, "1402/08/22" }, { 5, "فني مهندسي" }, { 6, "الكترونيكي" }, { 7, "تاليف" }, { 8, "تحقيقي اصيل\u00A0(Original Articles)" }, { 9, "112" },
+                { 10, "119" }, { 11, "فارسي" }, { 12, "مقاله نمونه" }, { 13, "چکیده مقاله" }, { 21, "P1" }, { 22, "علی" }, { 23, "احمدی" }, { 25, "پديدآور" }, { 26, "1" },
+                { 27, "بلي" }, { 28, "ORG100" }, { 29, "پژوهشگاه نمونه" }, { 30, "متولي" }, { 31, "1" }, { 32, "EVT1" }, { 33, "کنگره نمونه" }, { 34, "1" } };
+            string file = new TestBook()
+                .Sheet("ORGANIZATION", OrganHeadings, Organ("ORG100", "سازمان اصلی", "پژوهشگاه نمونه"), Organ("ORG200", "سایر سازمانها", "شرکت نمونه"))
+                .Sheet("PERSON", PersonHeadings, Person("P1"), Person("P2", new Dictionary<int, string> { { 6, "0012345679" } }))
+                .Sheet("EVENT", EventHeadings, Event())
+                .Sheet("EVENT_INSTANCE", InstanceHeadings, Instance("دبير علمي"))
+                .Sheet("PAPER", paperHeadings, TestBook.Row(paperHeadings.Length, paper), TestBook.Row(paperHeadings.Length, new Dictionary<int, string> {
+                    { 2, "PAP1" }, { 21, "P2" }, { 22, "علی" }, { 23, "احمدی" }, { 25, "پديدآور" }, { 26, "2" }, { 27, "خير" }, { 28, "ORG200" }, { 29, "شرکت نمونه" }, { 30, "حمايت كننده" } }))
+                .Save(TestFolder.Make(), "paper.xlsx");
+
+            IWorkbook marked = TestBook.Open(Validate(file));
+            Assert.Null(Cell(marked, "PAPER", 9, 26).CellComment);
+            Assert.Contains("ردیف سازمان متناظر پیدا نشده است", Cell(marked, "PAPER", 10, 26).CellComment.String.String);
         }
 
         /// <summary>mainorgan's verdict on an ORGANIZATION sheet, read through the Excel stand-in as the check reads it.</summary>

@@ -98,8 +98,6 @@ namespace Excel_Norrelin
                                             
                                         case 5:
                                             
-                                        case 6:
-
                                         case 7:
                                            
                                         case 8:
