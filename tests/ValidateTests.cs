@@ -247,6 +247,65 @@ namespace Excel_Norrelin.Tests
             Assert.Contains("ردیف سازمان متناظر پیدا نشده است", Cell(marked, "PAPER", 10, 26).CellComment.String.String);
         }
 
+        [Fact]
+        public void ResearchNeedsAnExecutorOnAnyOfItsRows()
+        {
+            string[] researchHeadings = TestBook.Headings("setResearchValues");
+            string file = Book(Person("P1"))
+                .Sheet("RESEARCH", researchHeadings, TestBook.Row(researchHeadings.Length, new Dictionary<int, string> {
+                    { 2, "RP1" }, { 3, "1401/02/20" }, { 4, "فني مهندسي" }, { 5, "كاربردي" }, { 6, "اتمام موفق" }, { 7, "1850000000" }, { 8, "1401/04/01" },
+                    { 9, "1402/09/30" }, { 10, "فارسي" }, { 11, "طرح نمونه" }, { 12, "چکیده طرح" }, { 25, "ORG100" }, { 26, "پژوهشگاه نمونه" }, { 27, "كارفرما" } }),
+                    TestBook.Row(researchHeadings.Length, new Dictionary<int, string> { { 2, "RP1" }, { 20, "P1" }, { 21, "علی" }, { 22, "احمدی" }, { 24, "مجري" } }))
+                .Save(TestFolder.Make(), "research.xlsx");
+
+            Assert.Equal("", Validate(file));
+        }
+
+        [Fact]
+        public void JournalIssnMayEndInACheckLetter()
+        {
+            string[] journalHeadings = TestBook.Headings("setJurnalValues");
+            string file = Book(Person("P1"))
+                .Sheet("JURNAL", journalHeadings, TestBook.Row(journalHeadings.Length, new Dictionary<int, string> {
+                    { 2, "JNL1" }, { 3, "2588-312X" }, { 4, "فني مهندسي" }, { 5, "كاغذي و الكترونيكي" }, { 6, "علمي – پژوهشی" }, { 7, "فصلنامه" },
+                    { 8, "1396/10/05" }, { 9, "فارسي" }, { 10, "نشریه نمونه" }, { 11, "پژوهشگاه نمونه" }, { 12, "انرژی" }, { 13, "Sample Journal" },
+                    { 19, "P1" }, { 20, "علی" }, { 21, "احمدی" }, { 23, "سر دبير" }, { 24, "ORG100" }, { 25, "پژوهشگاه نمونه" }, { 26, "صاحب امتياز" }, { 27, "ISC" } }))
+                .Save(TestFolder.Make(), "journal.xlsx");
+
+            Assert.Equal("", Validate(file));
+        }
+
+        static readonly string[] BudgetHeadings = TestBook.Headings("setBudgetValues");
+
+        static string[] Budget(string code, string start, string end)
+        {
+            return TestBook.Row(BudgetHeadings.Length, new Dictionary<int, string> {
+                { 2, code }, { 3, "بودجه " + code }, { 4, "سایر" }, { 5, "1000" }, { 6, "1000" }, { 7, start }, { 8, end } });
+        }
+
+        [Fact]
+        public void BudgetDatesAreCheckedAndSpanAYearAtMost()
+        {
+            string file = Book(Person("P1")).Sheet("BUDGET", BudgetHeadings, Budget("B1", "1400/01/01", "1400/12/01"), Budget("B2", "1399/07/31", "1402/01/01"))
+                .Save(TestFolder.Make(), "budget.xlsx");
+            // The budget table has its caption on row 8 and ends at the first row without a diagonal border.
+            IWorkbook book = TestBook.Open(file);
+            book.GetSheet("BUDGET").CreateRow(7).CreateCell(1).SetCellValue("كد برنامه");
+            ICellStyle diagonal = book.CreateCellStyle();
+            diagonal.CloneStyleFrom(Cell(book, "BUDGET", 9, 2).CellStyle);
+            diagonal.BorderDiagonal = BorderDiagonal.Backward;
+            diagonal.BorderDiagonalLineStyle = BorderStyle.Thin;
+            Cell(book, "BUDGET", 9, 2).CellStyle = Cell(book, "BUDGET", 10, 2).CellStyle = diagonal;
+            using (FileStream stream = new FileStream(file, FileMode.Create))
+                book.Write(stream);
+
+            IWorkbook marked = TestBook.Open(Validate(file));
+            Assert.Null(Cell(marked, "BUDGET", 9, 7).CellComment);
+            Assert.Null(Cell(marked, "BUDGET", 9, 8).CellComment);
+            Assert.Contains(Missing, Cell(marked, "BUDGET", 10, 7).CellComment.String.String);
+            Assert.Equal("بازه بیشتر از یکسال می باشد", Cell(marked, "BUDGET", 10, 8).CellComment.String.String);
+        }
+
         /// <summary>mainorgan's verdict on an ORGANIZATION sheet, read through the Excel stand-in as the check reads it.</summary>
         static string MainOrgan(params string[][] organs)
         {
