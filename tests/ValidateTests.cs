@@ -225,20 +225,29 @@ namespace Excel_Norrelin.Tests
             Assert.Equal(new[] { "BK1", "ORG100", "نويسنده", "1" }, new[] { 2, 25, 27, 28 }.Select(c => Cell(marked, "BOOK", 10, c).StringCellValue));
         }
 
-        [Fact]
-        public void EachPaperAuthorNeedsACustodianRowOfTheSameSequence()
+        static readonly string[] PaperHeadings = TestBook.Headings("setPaperValues");
+
+        /// <summary>A paper's first row, its author P1 with the main organisation as custodian; source holds the event or journal cells.</summary>
+        static string[] Paper(Dictionary<int, string> source)
         {
-            string[] paperHeadings = TestBook.Headings("setPaperValues");
             Dictionary<int, string> paper = new Dictionary<int, string> {
                 { 2, "PAP1" }, { 4, "1402/08/22" }, { 5, "فني مهندسي" }, { 6, "الكترونيكي" }, { 7, "تاليف" }, { 8, "تحقيقي اصيل\u00A0(Original Articles)" }, { 9, "112" },
                 { 10, "119" }, { 11, "فارسي" }, { 12, "مقاله نمونه" }, { 13, "چکیده مقاله" }, { 21, "P1" }, { 22, "علی" }, { 23, "احمدی" }, { 25, "پديدآور" }, { 26, "1" },
-                { 27, "بلي" }, { 28, "ORG100" }, { 29, "پژوهشگاه نمونه" }, { 30, "متولي" }, { 31, "1" }, { 32, "EVT1" }, { 33, "کنگره نمونه" }, { 34, "1" } };
+                { 27, "بلي" }, { 28, "ORG100" }, { 29, "پژوهشگاه نمونه" }, { 30, "متولي" }, { 31, "1" } };
+            foreach (KeyValuePair<int, string> value in source)
+                paper[value.Key] = value.Value;
+            return TestBook.Row(PaperHeadings.Length, paper);
+        }
+
+        [Fact]
+        public void EachPaperAuthorNeedsACustodianRowOfTheSameSequence()
+        {
             string file = new TestBook()
                 .Sheet("ORGANIZATION", OrganHeadings, Organ("ORG100", "سازمان اصلی", "پژوهشگاه نمونه"), Organ("ORG200", "سایر سازمانها", "شرکت نمونه"))
                 .Sheet("PERSON", PersonHeadings, Person("P1"), Person("P2", new Dictionary<int, string> { { 6, "0012345679" } }))
                 .Sheet("EVENT", EventHeadings, Event())
                 .Sheet("EVENT_INSTANCE", InstanceHeadings, Instance("دبير علمي"))
-                .Sheet("PAPER", paperHeadings, TestBook.Row(paperHeadings.Length, paper), TestBook.Row(paperHeadings.Length, new Dictionary<int, string> {
+                .Sheet("PAPER", PaperHeadings, Paper(new Dictionary<int, string> { { 32, "EVT1" }, { 33, "کنگره نمونه" }, { 34, "1" } }), TestBook.Row(PaperHeadings.Length, new Dictionary<int, string> {
                     { 2, "PAP1" }, { 21, "P2" }, { 22, "علی" }, { 23, "احمدی" }, { 25, "پديدآور" }, { 26, "2" }, { 27, "خير" }, { 28, "ORG200" }, { 29, "شرکت نمونه" }, { 30, "حمايت كننده" } }))
                 .Save(TestFolder.Make(), "paper.xlsx");
 
@@ -261,16 +270,34 @@ namespace Excel_Norrelin.Tests
             Assert.Equal("", Validate(file));
         }
 
+        static string[] Journal()
+        {
+            string[] journalHeadings = TestBook.Headings("setJurnalValues");
+            return TestBook.Row(journalHeadings.Length, new Dictionary<int, string> {
+                { 2, "JNL1" }, { 3, "2588-312X" }, { 4, "فني مهندسي" }, { 5, "كاغذي و الكترونيكي" }, { 6, "علمي – پژوهشی" }, { 7, "فصلنامه" },
+                { 8, "1396/10/05" }, { 9, "فارسي" }, { 10, "نشریه نمونه" }, { 11, "پژوهشگاه نمونه" }, { 12, "انرژی" }, { 13, "Sample Journal" },
+                { 19, "P1" }, { 20, "علی" }, { 21, "احمدی" }, { 23, "سر دبير" }, { 24, "ORG100" }, { 25, "پژوهشگاه نمونه" }, { 26, "صاحب امتياز" }, { 27, "ISC" } });
+        }
+
         [Fact]
         public void JournalIssnMayEndInACheckLetter()
         {
-            string[] journalHeadings = TestBook.Headings("setJurnalValues");
+            string file = Book(Person("P1")).Sheet("JURNAL", TestBook.Headings("setJurnalValues"), Journal()).Save(TestFolder.Make(), "journal.xlsx");
+
+            Assert.Equal("", Validate(file));
+        }
+
+        [Fact]
+        public void JournalVolumeIsFoundOnThePapersLastRow()
+        {
+            string[] volumeHeadings = TestBook.Headings("setJurnalVolumeValues");
             string file = Book(Person("P1"))
-                .Sheet("JURNAL", journalHeadings, TestBook.Row(journalHeadings.Length, new Dictionary<int, string> {
-                    { 2, "JNL1" }, { 3, "2588-312X" }, { 4, "فني مهندسي" }, { 5, "كاغذي و الكترونيكي" }, { 6, "علمي – پژوهشی" }, { 7, "فصلنامه" },
-                    { 8, "1396/10/05" }, { 9, "فارسي" }, { 10, "نشریه نمونه" }, { 11, "پژوهشگاه نمونه" }, { 12, "انرژی" }, { 13, "Sample Journal" },
-                    { 19, "P1" }, { 20, "علی" }, { 21, "احمدی" }, { 23, "سر دبير" }, { 24, "ORG100" }, { 25, "پژوهشگاه نمونه" }, { 26, "صاحب امتياز" }, { 27, "ISC" } }))
-                .Save(TestFolder.Make(), "journal.xlsx");
+                .Sheet("JURNAL", TestBook.Headings("setJurnalValues"), Journal())
+                .Sheet("JURNAL_VOLUME", volumeHeadings, TestBook.Row(volumeHeadings.Length, new Dictionary<int, string> {
+                    { 2, "JNL1" }, { 3, "نشریه نمونه" }, { 4, "V1" }, { 5, "5" }, { 6, "1" }, { 7, "1" }, { 8, "كاغذي و الكترونيكي" }, { 9, "1402/08/22" },
+                    { 10, "1000" }, { 11, "فارسي" }, { 12, "شماره نمونه" } }))
+                .Sheet("PAPER", PaperHeadings, Paper(new Dictionary<int, string> { { 35, "JNL1" }, { 36, "نشریه نمونه" }, { 37, "5" } }))
+                .Save(TestFolder.Make(), "volume.xlsx");
 
             Assert.Equal("", Validate(file));
         }

@@ -140,9 +140,9 @@ namespace Excel_Norrelin
             colNames[4] = new colObject("pubSubNum", true, null, colObject.ListOfValue.numericType, 4);
             colNames[5] = new colObject("pubSubSeqNum", true, null, colObject.ListOfValue.numericType, 4);
             colNames[6] = new colObject("publishFormat", true, publishFormatGroup, colObject.ListOfValue.stringType, 240);
-            // The publish date here is a string column of width 10. The other setters use dateType
-            // for their dates, so this column's values go through the string checks.
-            colNames[7] = new colObject("publishDate", true, null, colObject.ListOfValue.stringType, 10);
+            // The publish date is a date of width 10, the paper's publish date that CheckPaperPublishDate
+            // matches it with.
+            colNames[7] = new colObject("publishDate", true, null, colObject.ListOfValue.dateType, 10);
             colNames[8] = new colObject("Cost", true, null, colObject.ListOfValue.numericType, 10);
             colNames[9] = new colObject("langName", true, personLangName, colObject.ListOfValue.stringType, 255);
             // Titles in this layout allow 400 characters, while subtitles and keywords stay at
