@@ -2134,7 +2134,8 @@ namespace CreateXmlFile
 
         /// <summary>
         /// Replaces ParentXml with ouCorrelateOuModel. It holds mainOrgan's ouModel followed by
-        /// correlatedOu, which carries this organisation's relation title and start date.
+        /// correlatedOu, which carries this organisation's relation title, its start date and an
+        /// empty end date.
         /// </summary>
         private void CreateCorrelateNodes(XmlDocument xmldoc, ref XmlElement ParentXml, Organization _Organ)
         {
