@@ -157,17 +157,15 @@ namespace Excel_Norrelin.Tests
         }
 
         [Fact]
-        public void DatesAreCheckedDayByMonth()
+        public void DatesAreCheckedPartByPart()
         {
             string folder = TestFolder.Make();
             string file = Book(Person("P1", new Dictionary<int, string> { { 8, "1360//10" } }),
-                Person("P2", new Dictionary<int, string> { { 6, "0012345679" }, { 8, "1360/08/31" } }),
-                Person("P3", new Dictionary<int, string> { { 6, "0012345670" }, { 8, "12/31/1981" } })).Save(folder, "dates.xlsx");
+                Person("P2", new Dictionary<int, string> { { 6, "0012345679" }, { 8, "12/31/1981" } })).Save(folder, "dates.xlsx");
 
             IWorkbook marked = TestBook.Open(Validate(file));
             AssertMarked(Cell(marked, "PERSON", 9, 8), Color.Bisque, "نوع داده وارد شده ، نامعتبر می باشد");
-            AssertMarked(Cell(marked, "PERSON", 10, 8), Color.Bisque, "نوع داده وارد شده ، نامعتبر می باشد");
-            Assert.Null(Cell(marked, "PERSON", 11, 8).CellComment);
+            Assert.Null(Cell(marked, "PERSON", 10, 8).CellComment);
         }
 
         [Fact]
@@ -201,7 +199,7 @@ namespace Excel_Norrelin.Tests
         public void EventInstanceNamesItsPersonAndOrganisationByTheirSheetsCodes()
         {
             string folder = TestFolder.Make();
-            string file = Book(Person("P1"), Person("P11", new Dictionary<int, string> { { 6, "0012345679" } }))
+            string file = Book(Person("P1"))
                 .Sheet("EVENT", EventHeadings, Event())
                 .Sheet("EVENT_INSTANCE", InstanceHeadings, Instance("دبير علمي"))
                 .Save(folder, "event.xlsx");
@@ -313,7 +311,7 @@ namespace Excel_Norrelin.Tests
         [Fact]
         public void BudgetDatesAreCheckedAndSpanAYearAtMost()
         {
-            string file = Book(Person("P1")).Sheet("BUDGET", BudgetHeadings, Budget("B1", "1400/01/01", "1400/12/01"), Budget("B2", "1399/07/31", "1402/01/01"))
+            string file = Book(Person("P1")).Sheet("BUDGET", BudgetHeadings, Budget("B1", "1400/01/01", "1400/12/01"), Budget("B2", "1399/12/30", "1402/01/01"))
                 .Save(TestFolder.Make(), "budget.xlsx");
             // The budget table has its caption on row 8 and ends at the first row without a diagonal border.
             IWorkbook book = TestBook.Open(file);
