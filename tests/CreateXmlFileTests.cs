@@ -131,13 +131,9 @@ namespace Excel_Norrelin.Tests
             Assert.Equal("پژوهشگاه نمونه", research.GetElementsByTagName("name", "http://ir.bp/norrelin/server/common/model/ouType")[0].InnerText);
         }
 
-        static readonly string[] EventHeadings = TestBook.Headings("setEventValues");
-        static readonly string[] InstanceHeadings = TestBook.Headings("setEventInstanceValues");
-        static readonly string[] PaperHeadings = TestBook.Headings("setPaperValues");
-
         static string[] Instance(string instance, string period, string person, string role)
         {
-            return TestBook.Row(InstanceHeadings.Length, new Dictionary<int, string> {
+            return TestBook.Row(ValidateTests.InstanceHeadings.Length, new Dictionary<int, string> {
                 { 2, "EVT1" }, { 3, "کنگره نمونه" }, { 4, instance }, { 5, period }, { 8, "فارسي" }, { 9, "مرکز " + instance }, { 15, person }, { 19, role } });
         }
 
@@ -145,10 +141,9 @@ namespace Excel_Norrelin.Tests
         public void EachEventInstanceHoldsItsOwnPeopleAndAPaperFindsItsInstanceByPeriod()
         {
             Dictionary<string, XmlDocument> files = Convert(ValidateTests.Book(ValidateTests.Person("P1"), ValidateTests.Person("P2"), ValidateTests.Person("P3"))
-                .Sheet("EVENT", EventHeadings, TestBook.Row(EventHeadings.Length, new Dictionary<int, string> {
-                    { 2, "EVT1" }, { 3, "فني مهندسي" }, { 4, "همايش (كنگره)" }, { 5, "داخلي – ملي" }, { 6, "فارسي" }, { 7, "کنگره نمونه" } }))
-                .Sheet("EVENT_INSTANCE", InstanceHeadings, Instance("1", "1", "P1", "دبير علمي"), Instance("1", "1", "P2", "سخنران"), Instance("2", "2", "P3", "سخنران"))
-                .Sheet("PAPER", PaperHeadings, TestBook.Row(PaperHeadings.Length, new Dictionary<int, string> {
+                .Sheet("EVENT", ValidateTests.EventHeadings, ValidateTests.Event())
+                .Sheet("EVENT_INSTANCE", ValidateTests.InstanceHeadings, Instance("1", "1", "P1", "دبير علمي"), Instance("1", "1", "P2", "سخنران"), Instance("2", "2", "P3", "سخنران"))
+                .Sheet("PAPER", ValidateTests.PaperHeadings, TestBook.Row(ValidateTests.PaperHeadings.Length, new Dictionary<int, string> {
                     { 2, "PAP1" }, { 11, "فارسي" }, { 12, "مقاله نمونه" }, { 21, "P1" }, { 25, "پديدآور" }, { 32, "EVT1" }, { 34, "2" } })));
 
             XmlDocument first = files.Single(f => f.Key.StartsWith("EventInstance-") && f.Value.InnerText.Contains("مرکز 1")).Value;

@@ -180,9 +180,9 @@ namespace Excel_Norrelin.Tests
             Assert.Contains("کاربرگ سازمان", Cell(TestBook.Open(result), "PERSON", 9, 24).CellComment.String.String);
         }
 
-        static readonly string[] EventHeadings = TestBook.Headings("setEventValues"), InstanceHeadings = TestBook.Headings("setEventInstanceValues");
+        internal static readonly string[] EventHeadings = TestBook.Headings("setEventValues"), InstanceHeadings = TestBook.Headings("setEventInstanceValues");
 
-        static string[] Event()
+        internal static string[] Event()
         {
             return TestBook.Row(EventHeadings.Length, new Dictionary<int, string> {
                 { 2, "EVT1" }, { 3, "فني مهندسي" }, { 4, "همايش (كنگره)" }, { 5, "داخلي – ملي" }, { 6, "فارسي" }, { 7, "کنگره نمونه" }, { 8, "انجمن نمونه" } });
@@ -223,7 +223,7 @@ namespace Excel_Norrelin.Tests
             Assert.Equal(new[] { "BK1", "ORG100", "نويسنده", "1" }, new[] { 2, 25, 27, 28 }.Select(c => Cell(marked, "BOOK", 10, c).StringCellValue));
         }
 
-        static readonly string[] PaperHeadings = TestBook.Headings("setPaperValues");
+        internal static readonly string[] PaperHeadings = TestBook.Headings("setPaperValues");
 
         /// <summary>A paper's first row, its author P1 with the main organisation as custodian; source holds the event or journal cells.</summary>
         static string[] Paper(Dictionary<int, string> source)
@@ -268,10 +268,11 @@ namespace Excel_Norrelin.Tests
             Assert.Equal("", Validate(file));
         }
 
+        static readonly string[] JournalHeadings = TestBook.Headings("setJurnalValues");
+
         static string[] Journal()
         {
-            string[] journalHeadings = TestBook.Headings("setJurnalValues");
-            return TestBook.Row(journalHeadings.Length, new Dictionary<int, string> {
+            return TestBook.Row(JournalHeadings.Length, new Dictionary<int, string> {
                 { 2, "JNL1" }, { 3, "2588-312X" }, { 4, "فني مهندسي" }, { 5, "كاغذي و الكترونيكي" }, { 6, "علمي – پژوهشی" }, { 7, "فصلنامه" },
                 { 8, "1396/10/05" }, { 9, "فارسي" }, { 10, "نشریه نمونه" }, { 11, "پژوهشگاه نمونه" }, { 12, "انرژی" }, { 13, "Sample Journal" },
                 { 19, "P1" }, { 20, "علی" }, { 21, "احمدی" }, { 23, "سر دبير" }, { 24, "ORG100" }, { 25, "پژوهشگاه نمونه" }, { 26, "صاحب امتياز" }, { 27, "ISC" } });
@@ -280,7 +281,7 @@ namespace Excel_Norrelin.Tests
         [Fact]
         public void JournalIssnMayEndInACheckLetter()
         {
-            string file = Book(Person("P1")).Sheet("JURNAL", TestBook.Headings("setJurnalValues"), Journal()).Save(TestFolder.Make(), "journal.xlsx");
+            string file = Book(Person("P1")).Sheet("JURNAL", JournalHeadings, Journal()).Save(TestFolder.Make(), "journal.xlsx");
 
             Assert.Equal("", Validate(file));
         }
@@ -290,7 +291,7 @@ namespace Excel_Norrelin.Tests
         {
             string[] volumeHeadings = TestBook.Headings("setJurnalVolumeValues");
             string file = Book(Person("P1"))
-                .Sheet("JURNAL", TestBook.Headings("setJurnalValues"), Journal())
+                .Sheet("JURNAL", JournalHeadings, Journal())
                 .Sheet("JURNAL_VOLUME", volumeHeadings, TestBook.Row(volumeHeadings.Length, new Dictionary<int, string> {
                     { 2, "JNL1" }, { 3, "نشریه نمونه" }, { 4, "V1" }, { 5, "5" }, { 6, "1" }, { 7, "1" }, { 8, "كاغذي و الكترونيكي" }, { 9, "1402/08/22" },
                     { 10, "1000" }, { 11, "فارسي" }, { 12, "شماره نمونه" } }))
